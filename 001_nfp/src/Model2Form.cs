@@ -365,13 +365,6 @@ namespace nfp {
                 // Aguardando are sent, which normally keeps each Id to a single entry.
                 listaConsulta.Add(ArquivoCorrente.Id, Consulta);
                 MostrarRetorno(ArquivoCorrente.Id);
-
-                // This save repeats the one in the else branch above for the same statuses, so
-                // every final result reaches consultadb.Salvar twice.
-                if (cstatus != 103 && cstatus != 105) {
-                    consultadb c_bd_result = new consultadb();
-                    c_bd_result.Salvar(Consulta);
-                }
             }
             Consulta = null;
 
@@ -412,7 +405,7 @@ namespace nfp {
         /// is sent. Any blank value stops the whole batch.
         /// </summary>
         private void myButton1_Click(object sender, EventArgs e) {
-            usua usuario = new usua();
+            UserLoginForm usuario = new UserLoginForm();
             usuario.ShowDialog();
             if (string.IsNullOrEmpty(Program.Usuario.Usuario)) {
                 MessageBox.Show("Usuario não pode estar em branco", "Contoso", MessageBoxButtons.OK);

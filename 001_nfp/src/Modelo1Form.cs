@@ -33,8 +33,8 @@ namespace nfp
         StringBuilder sberro = new StringBuilder();
 
         BindingList<Arquivos> bind = new BindingList<Arquivos>();
-        nfp_1.consulta Consulta = null;
-        Dictionary<int, nfp_1.consulta> listaConsulta = new Dictionary<int, consulta>();
+        consulta Consulta = null;
+        Dictionary<int, consulta> listaConsulta = new Dictionary<int, consulta>();
 
         private System.ComponentModel.IContainer components = null;
 
@@ -491,13 +491,6 @@ namespace nfp
 
                 MostrarRetorno(ArquivoCorrente.Id);
 
-
-                if (status != 103 && status != 105)
-                {
-                    consultadb con = new consultadb();
-                    con.Salvar(Consulta);
-                }
-
             }
 
 
@@ -518,7 +511,7 @@ namespace nfp
         /// </summary>
         private void MostrarRetorno(int nid)
         {
-            nfp_1.consulta consul = null;
+            consulta consul = null;
             if (!listaConsulta.TryGetValue(nid, out consul))
             {
                 consul = null;
@@ -553,7 +546,7 @@ namespace nfp
         /// </summary>
         private void myButton1_Click(object sender, EventArgs e)
         {
-            usua frm = new usua();
+            UserLoginForm frm = new UserLoginForm();
             frm.ShowDialog();
 
             if (string.IsNullOrEmpty(Program.Usuario.Usuario))

@@ -8,14 +8,14 @@ namespace nfp
         public static int iLibera = 0;
         public static usuario Usuario = new usuario();
         [STAThread]
-        static void Main()
+        static void Main(string[] args)
         {
             // This relies on the working directory, not the executable's folder, so starting the
             // program from elsewhere changes the path.
             diretorio.DiretorioAplicacao = Environment.CurrentDirectory + @"\";
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            ecfmod prosolecf = new ecfmod();
+            Form prosolecf = JanelaPrincipal(args);
             abertura tela = new abertura();
             tela.Show();
             // Keeps the splash screen visible for one second before the database work begins.
@@ -40,6 +40,17 @@ namespace nfp
                 MessageBox.Show("SEU SISTEMA EXPIROU, FAVOR ENTRAR EM CONTATO COM A WELNOZO (00)0000-0000", "Welnozo", 
                     MessageBoxButtons.OK);
             } else Application.Run(prosolecf);
+        }
+
+        /// <summary>
+        /// The main window: Modelo 1 for "mod1", Modelo 2 for "mod2", and the ECF window otherwise.
+        /// </summary>
+        internal static Form JanelaPrincipal(string[] args)
+        {
+            string janela = args.Length > 0 ? args[0] : "";
+            if (janela == "mod1") return new Modelo1Form();
+            if (janela == "mod2") return new Model2Form();
+            return new EcfSubmissionForm();
         }
     }
 }

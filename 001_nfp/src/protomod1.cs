@@ -204,6 +204,7 @@ namespace nfp
             c1.HeaderText = "Mensagem";
             c1.DataPropertyName = "Problemas";
             c1.Name = "problemas";
+            c1.Name = "problemas";
             myGrid1.Columns.Add(c1);
 
             c0 = new DataGridViewTextBoxColumn();
@@ -446,8 +447,18 @@ namespace nfp
 
     public class PostgresConnection
     {
-        private string StrConexao = "Server=203.0.113.10;Port=5432;User Id=servidor;" +
-            "PASSWORD=<password>;DATABASE=prosolnfp;Encoding=UNICODE;";
+        private string StrConexao = "Server=" + ServidorRemoto() + ";Port=5432;User Id=servidor;" +
+            "PASSWORD=<password>;DATABASE=prosolnfp;";
+
+        /// <summary>
+        /// The licence server's address is the IPRemoto of confprosol.xml.
+        /// </summary>
+        private static string ServidorRemoto()
+        {
+            LerConfiguracao configuracao = new LerConfiguracao();
+            configuracao.Ler();
+            return configuracao.IPRemoto;
+        }
 
         /// <summary>
         /// The connection is returned unopened. The caller opens it and owns its disposal.

@@ -1,0 +1,9 @@
+namespace DraleZo.Interfaces
+{
+	/// <summary>
+	/// Interface base das validacoes.
+	/// </summary>
+	interface IValidar
+	{
+	}
+}

@@ -1,0 +1,54 @@
+using System.Windows.Forms;
+namespace DraleZo
+{
+	/// <summary>
+	/// Classe de controle para caixas de texto; o tipo Inteiro aceita somente digitos.
+	/// </summary>
+	public class myTextBox:MaskedTextBox
+	{
+		public enum Tipo
+		{
+			Normal,
+			Nenhum,
+			Caracter,
+			Inteiro
+		}
+
+		private string mascaraEntrada = "";
+		private string meuTexto = "";
+		private uint maxLenght = 0;
+		private Tipo myTipo = Tipo.Normal;
+
+		public string MascaraEntrada
+		{
+			get {return mascaraEntrada;}
+			set {mascaraEntrada = value; this.Mask = value;}
+		}
+		public string MeuTexto
+		{
+			get {return meuTexto;}
+			set {meuTexto = value;}
+		}
+		public uint MaxLenght
+		{
+			get {return maxLenght;}
+			set {maxLenght = value; if (value > 0) this.MaxLength = (int)value;}
+		}
+		public Tipo MyTipo
+		{
+			get {return myTipo;}
+			set {myTipo = value;}
+		}
+
+		public myTextBox()
+		{
+		}
+
+		protected override void OnKeyPress(KeyPressEventArgs e)
+		{
+			if (myTipo == Tipo.Inteiro && !char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar))
+				e.Handled = true;
+			base.OnKeyPress(e);
+		}
+	}
+}
