@@ -23,6 +23,7 @@ namespace nfp.Tests
             Directory.CreateDirectory(Pasta);
             diretorio.DiretorioAplicacao = Pasta + @"\";
             conexao.StringConexao = "Provider=vfpoledb.1;data Source=" + diretorio.DiretorioAplicacao + ";Mode=ReadWrite|Share Deny None;Collating Sequence=MACHINE";
+            Program.Usuario = new usuario();
         }
 
         public void Dispose()
@@ -41,6 +42,42 @@ namespace nfp.Tests
         protected static T Campo<T>(object alvo, string nome)
         {
             return (T)alvo.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(alvo);
+        }
+
+        /// <summary>
+        /// Runs acao on the first visible form of type T once a modal loop shows it.
+        /// </summary>
+        protected static void QuandoAbrir<T>(Action<T> acao) where T : Form
+        {
+            Timer relogio = new Timer();
+            relogio.Interval = 50;
+            relogio.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f is T && f.Visible)
+                    {
+                        relogio.Stop();
+                        acao((T)f);
+                        return;
+                    }
+            };
+            relogio.Start();
+        }
+
+        /// <summary>
+        /// The text the report viewer of the last preview opened shows.
+        /// </summary>
+        protected static string Relatorio()
+        {
+            preview ultimo = null;
+            foreach (Form f in Application.OpenForms)
+                if (f is preview) ultimo = (preview)f;
+            return ultimo.crystalReportViewer1.Controls[0].Text;
+        }
+
+        protected static string Hoje()
+        {
+            return DateTime.Today.ToString("dd/MM/yyyy");
         }
 
         protected string Arquivo(string nome, string conteudo)
