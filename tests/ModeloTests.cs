@@ -1,0 +1,158 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using nfp;
+using Xunit;
+
+namespace nfp.Tests
+{
+    /// <summary>
+    /// The Modelo 1 and Modelo 2 windows and their protocol queries.
+    /// </summary>
+    public class ModeloTests : Base
+    {
+        private const string Conteudo = "10|2026|12345678000199|Loja\r\n20|1|nota|100,00\r\n";
+
+        private void Logar()
+        {
+            QuandoAbrir<UserLoginForm>(login =>
+            {
+                Campo<MaskedTextBox>(login, "myTextBox1").Text = "contador1";
+                Campo<MaskedTextBox>(login, "myTextBox2").Text = "senha1";
+                Campo<RadioButton>(login, "radioButton2").Checked = true;
+                Chamar(login, "myButton1_Click", null, EventArgs.Empty);
+            });
+        }
+
+        private static int Vezes(string texto, string parte)
+        {
+            return texto.Split(new[] { parte }, StringSplitOptions.None).Length - 1;
+        }
+
+        [Fact]
+        public void Modelo1EnviaDepoisDoLoginEGravaUmaVez()
+        {
+            Modelo1Form f = new Modelo1Form();
+            f.Show();
+            Chamar(f, "CarregarArquivo", (object)new[] { Arquivo("mod1.txt", Conteudo) });
+            Logar();
+            Chamar(f, "myButton1_Click", null, EventArgs.Empty);
+            Arquivos arq = Campo<BindingList<Arquivos>>(f, "bind")[0];
+            Assert.Equal("12345678000199", arq.CNPJ);
+            Assert.Equal(Arquivos.TipoProcessamento.Processado, arq.TipoProc);
+            Assert.StartsWith("104", arq.Problemas);
+            Assert.Equal(2, arq.Categoria);
+            Assert.Contains("NFs Enviadas...........: 2", Campo<TextBox>(f, "textBox1").Text);
+            Assert.Single(new consultadb().ListaPorPeriodoMod1(DateTime.Today, DateTime.Today, "MOD 1"));
+
+            imprimirprotocolo imp = new imprimirprotocolo(null, "MOD 1");
+            Campo<MaskedTextBox>(imp, "maskedTextBox1").Text = Hoje();
+            Campo<MaskedTextBox>(imp, "maskedTextBox2").Text = Hoje();
+            Chamar(imp, "myButton1_Click", null, EventArgs.Empty);
+            Assert.Equal(1, Vezes(Relatorio(), "Protocolo: " + arq.NumeroLote));
+            Chamar(f, "myButton4_Click", null, EventArgs.Empty);
+            Assert.Contains("Usuário: contador1", Relatorio());
+        }
+
+        [Fact]
+        public void Modelo2EnviaDepoisDoLoginEGravaUmaVez()
+        {
+            Model2Form f = new Model2Form();
+            f.Show();
+            Chamar(f, "CarregarArquivo", (object)new[] { Arquivo("mod2.txt", Conteudo + "sem numero\r\n") });
+            Logar();
+            Chamar(f, "myButton1_Click", null, EventArgs.Empty);
+            Arquivos arq = Campo<BindingList<Arquivos>>(f, "bind")[0];
+            Assert.Equal(Arquivos.TipoProcessamento.Processado, arq.TipoProc);
+            Assert.StartsWith("124", arq.Problemas);
+            Assert.Contains("ALERTA linha 3", Campo<TextBox>(f, "textBox1").Text);
+            Assert.Single(new consultadb().ListaPorPeriodoMod1(DateTime.Today, DateTime.Today, "MOD 2"));
+            Chamar(f, "myButton4_Click", null, EventArgs.Empty);
+            Assert.Contains("Protocolo: " + arq.NumeroLote, Relatorio());
+        }
+
+        [Fact]
+        public void Modelo1TodasAsLinhasRejeitadasEProblema()
+        {
+            Program.Usuario.Usuario = "contador1";
+            Program.Usuario.Senha = "senha1";
+            Program.Usuario.Responsabel = 1;
+            Modelo1Form f = new Modelo1Form();
+            f.Show();
+            Chamar(f, "CarregarArquivo", (object)new[] { Arquivo("ruim.txt", "a|b|12345678000199|\r\n") });
+            Chamar(f, "FazerIntegracaoAutomatico");
+            Arquivos arq = Campo<BindingList<Arquivos>>(f, "bind")[0];
+            Assert.Equal(Arquivos.TipoProcessamento.Problemas, arq.TipoProc);
+            Assert.StartsWith("106", arq.Problemas);
+            Assert.Equal(1, arq.ErrosNFe);
+        }
+
+        /// <summary>
+        /// A file sent and left pending (recebi 0) is queried again by the protocol window.
+        /// </summary>
+        private void Pendente(string tipo, string protocolo, string codigo)
+        {
+            Arquivos a = new Arquivos();
+            a.NomeArquivo = "pendente.txt";
+            a.TipoArq = tipo;
+            a.NumeroLote = protocolo;
+            a.LoteCodigo = codigo;
+            a.Usuario = "contador1";
+            a.Senha = "senha1";
+            a.Categoria = 2;
+            a.CNPJ = "12345678000199";
+            new arquivodb().Salvar(a);
+        }
+
+        private static nfp_1.Autenticacao Autenticacao()
+        {
+            nfp_1.Autenticacao aut = new nfp_1.Autenticacao();
+            aut.Usuario = "contador1";
+            aut.Senha = "senha1";
+            aut.CNPJ = "12345678000199";
+            return aut;
+        }
+
+        [Fact]
+        public void ConsultaProtocoloModelo1()
+        {
+            nfp_1.ArquivoNF_Mod1 ws = new nfp_1.ArquivoNF_Mod1();
+            ws.AutenticacaoValue = Autenticacao();
+            string[] resposta = ws.Enviar("pendente.txt", Conteudo, "teste").Split('|');
+            Pendente("MOD 1", resposta[1], resposta[2]);
+            Pendente("MOD 1", "999999999", "103");
+            protomod1 f = new protomod1();
+            f.Show();
+            Application.DoEvents();
+            BindingList<Arquivos> bind = Campo<BindingList<Arquivos>>(f, "bind");
+            Assert.Equal(Arquivos.TipoProcessamento.Processado, bind[0].TipoProc);
+            Assert.Equal(Arquivos.TipoProcessamento.Problemas, bind[1].TipoProc);
+            Assert.Empty(new arquivodb().RetornaArquivoMod1());
+            Chamar(f, "myGrid1_CellClick", null, new DataGridViewCellEventArgs(6, 1));
+            Assert.Contains(Application.OpenForms.Cast<Form>(), x => x is formproblemas);
+            Chamar(f, "myButton2_Click", null, EventArgs.Empty);
+            Assert.Contains("Protocolo: " + resposta[1], Relatorio());
+        }
+
+        [Fact]
+        public void ConsultaProtocoloModelo2()
+        {
+            nfp_2.ArquivoNF_Mod2 ws = new nfp_2.ArquivoNF_Mod2();
+            nfp_1.Autenticacao aut = Autenticacao();
+            ws.AutenticacaoValue = new nfp_2.Autenticacao();
+            ws.AutenticacaoValue.Usuario = aut.Usuario;
+            ws.AutenticacaoValue.Senha = aut.Senha;
+            ws.AutenticacaoValue.CNPJ = aut.CNPJ;
+            string[] resposta = ws.Enviar("pendente.txt", Conteudo, true, "teste").Split('|');
+            Pendente("MOD 2", resposta[1], resposta[2]);
+            protomod2 f = new protomod2();
+            f.Show();
+            Application.DoEvents();
+            Assert.Equal(Arquivos.TipoProcessamento.Processado, Campo<BindingList<Arquivos>>(f, "bind")[0].TipoProc);
+            Assert.Empty(new arquivodb().RetornaArquivoMod2());
+            Chamar(f, "myButton2_Click", null, EventArgs.Empty);
+            Assert.Contains("Protocolo: " + resposta[1], Relatorio());
+        }
+    }
+}
