@@ -2,7 +2,8 @@ using System.Windows.Forms;
 namespace DraleZo
 {
 	/// <summary>
-	/// Classe de controle para caixas de texto; o tipo Inteiro aceita somente digitos.
+	/// Classe de controle para caixas de texto; o tipo Inteiro aceita somente digitos, e
+	/// MaxLenght, quando maior que zero, limita os caracteres digitados.
 	/// </summary>
 	public class myTextBox:MaskedTextBox
 	{
@@ -32,7 +33,7 @@ namespace DraleZo
 		public uint MaxLenght
 		{
 			get {return maxLenght;}
-			set {maxLenght = value; if (value > 0) this.MaxLength = (int)value;}
+			set {maxLenght = value;}
 		}
 		public Tipo MyTipo
 		{
@@ -46,7 +47,9 @@ namespace DraleZo
 
 		protected override void OnKeyPress(KeyPressEventArgs e)
 		{
-			if (myTipo == Tipo.Inteiro && !char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar))
+			if (!char.IsControl(e.KeyChar) && myTipo == Tipo.Inteiro && !char.IsDigit(e.KeyChar))
+				e.Handled = true;
+			if (!char.IsControl(e.KeyChar) && maxLenght > 0 && this.Text.Length - this.SelectionLength >= maxLenght)
 				e.Handled = true;
 			base.OnKeyPress(e);
 		}
