@@ -57,7 +57,7 @@ namespace nfp.Tests
                 s.Close();
             });
             Chamar(f, "sobreToolStripMenuItem_Click", null, EventArgs.Empty);
-            Assert.Contains("Versão " + Application.ProductVersion, texto);
+            Assert.Contains("Versão " + typeof(sobre).Assembly.GetName().Version, texto);
             Chamar(f, "consultaSiteSecretariaDaFazendaToolStripMenuItem_Click", null, EventArgs.Empty);
             Assert.Contains(Application.OpenForms.Cast<Form>(), x => x is Site);
         }

@@ -38,6 +38,7 @@ namespace nfp
             categoria categ = new categoria();
             myComboBox1.DisplayMember = "Nome";
             myComboBox1.DataSource = categ.ListaCategori();
+            myComboBox1_SelectedIndexChanged(null, EventArgs.Empty);
         }
 
         private void Campo(myLabel label, string texto, myTextBox caixa, int y, int largura)

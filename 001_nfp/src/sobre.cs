@@ -15,7 +15,7 @@ namespace nfp
         public sobre()
         {
             InitializeComponent();
-            this.myLabel1.Text = "NFP - Envio de Arquivos ECF, Modelo 1 e Modelo 2\nVersão " + Application.ProductVersion;
+            this.myLabel1.Text = "NFP - Envio de Arquivos ECF, Modelo 1 e Modelo 2\nVersão " + typeof(sobre).Assembly.GetName().Version;
         }
 
         private void InitializeComponent()
