@@ -93,6 +93,24 @@ namespace nfp.Tests
         }
 
         [Fact]
+        public void EmpresaSemSenhaERecusadaAntesDoEnvio()
+        {
+            entidades e = Empresa(Cnpj, "Padaria Boa");
+            e.IdSenha = 0;
+            new empresadb().Salvar(e);
+            EcfSubmissionForm f = new EcfSubmissionForm();
+            string aviso = "";
+            QuandoAbrir<Form>(caixa =>
+            {
+                aviso = Campo<string>(caixa, "msgbox_text");
+                caixa.Close();
+            });
+            Enviar(f, "1|a|10,00\r\n");
+            Assert.Contains("Usuário Não Cadastrado", aviso);
+            Assert.Empty(Campo<BindingList<Arquivos>>(f, "bind"));
+        }
+
+        [Fact]
         public void RespostaRecusadaMarcaProblemaENaoGrava()
         {
             entidades e = Empresa(Cnpj, "Padaria Boa");
