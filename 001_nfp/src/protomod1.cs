@@ -204,7 +204,6 @@ namespace nfp
             c1.HeaderText = "Mensagem";
             c1.DataPropertyName = "Problemas";
             c1.Name = "problemas";
-            c1.Name = "problemas";
             myGrid1.Columns.Add(c1);
 
             c0 = new DataGridViewTextBoxColumn();
