@@ -30,6 +30,7 @@ namespace nfp.Tests
         {
             foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
                 ((Form)f).Dispose();
+            try { Directory.Delete(Pasta, true); } catch (IOException) { }
         }
 
         protected static object Chamar(object alvo, string metodo, params object[] argumentos)
