@@ -18,6 +18,8 @@ namespace nfp
             Form prosolecf = JanelaPrincipal(args);
             abertura tela = new abertura();
             tela.Show();
+            // Paints the splash now: no messages are handled during the wait below.
+            Application.DoEvents();
             // Keeps the splash screen visible for one second before the database work begins.
             System.Threading.Thread.Sleep(1000);
             tela.Close();
