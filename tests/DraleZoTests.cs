@@ -95,16 +95,16 @@ namespace nfp.Tests
             myTextBox inteiro = new myTextBox();
             inteiro.MyTipo = myTextBox.Tipo.Inteiro;
             inteiro.MaxLenght = 4;
-            KeyPressEventArgs letra = new KeyPressEventArgs('a');
-            KeyPressEventArgs digito = new KeyPressEventArgs('7');
-            typeof(myTextBox).GetMethod("OnKeyPress", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(inteiro, new object[] { letra });
-            typeof(myTextBox).GetMethod("OnKeyPress", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(inteiro, new object[] { digito });
-            Assert.True(letra.Handled);
-            Assert.False(digito.Handled);
+            Func<char, bool> recusa = tecla =>
+            {
+                KeyPressEventArgs e = new KeyPressEventArgs(tecla);
+                typeof(myTextBox).GetMethod("OnKeyPress", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(inteiro, new object[] { e });
+                return e.Handled;
+            };
+            Assert.True(recusa('a'));
+            Assert.False(recusa('7'));
             inteiro.Text = "1234";
-            KeyPressEventArgs quinto = new KeyPressEventArgs('5');
-            typeof(myTextBox).GetMethod("OnKeyPress", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(inteiro, new object[] { quinto });
-            Assert.True(quinto.Handled);
+            Assert.True(recusa('5'));
             myTextBox mascara = new myTextBox();
             mascara.MascaraEntrada = "00/00/0000";
             Assert.Equal("00/00/0000", mascara.Mask);
