@@ -29,7 +29,7 @@ namespace nfp.Tests
         public void Dispose()
         {
             foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
-                ((Form)f).Dispose();
+                f.Dispose();
             try { Directory.Delete(Pasta, true); } catch (IOException) { }
         }
 

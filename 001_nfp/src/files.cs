@@ -42,7 +42,6 @@ namespace nfp
             // 
             // myGrid1
             // 
-            this.myGrid1.AllowUserToAddRows = false;
             this.myGrid1.Location = new System.Drawing.Point(6, 6);
             this.myGrid1.Name = "myGrid1";
             this.myGrid1.ReadOnly = true;

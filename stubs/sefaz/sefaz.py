@@ -65,10 +65,6 @@ def receber(pasta, servico, operacao, parametros, cabecalho):
     return "%s|%s|103|Arquivo recebido com sucesso" % (agora.strftime(FORMATO), protocolo)
 
 
-def numero(texto):
-    return texto.strip().isdigit()
-
-
 def apurar(registro):
     """Counts records (non-empty lines whose first field is a number), rejects the rest."""
     aceitos, rejeitados, valor = 0, [], 0.0
@@ -76,7 +72,7 @@ def apurar(registro):
         if not linha.strip():
             continue
         campos = linha.split("|")
-        if len(campos) > 1 and numero(campos[0]):
+        if len(campos) > 1 and campos[0].strip().isdigit():
             aceitos += 1
             try:
                 valor += float(campos[-1].strip().replace(",", "."))

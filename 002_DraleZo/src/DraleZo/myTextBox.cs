@@ -15,15 +15,14 @@ namespace DraleZo
 			Inteiro
 		}
 
-		private string mascaraEntrada = "";
 		private string meuTexto = "";
 		private uint maxLenght = 0;
 		private Tipo myTipo = Tipo.Normal;
 
 		public string MascaraEntrada
 		{
-			get {return mascaraEntrada;}
-			set {mascaraEntrada = value; this.Mask = value;}
+			get {return this.Mask;}
+			set {this.Mask = value;}
 		}
 		public string MeuTexto
 		{
