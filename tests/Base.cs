@@ -1,6 +1,12 @@
 using System;
+using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using nfp;
 using Xunit;
@@ -16,6 +22,7 @@ namespace nfp.Tests
     public abstract class Base : IDisposable
     {
         protected readonly string Pasta;
+        private readonly List<Action> aoFim = new List<Action>();
 
         protected Base()
         {
@@ -28,9 +35,55 @@ namespace nfp.Tests
 
         public void Dispose()
         {
+            foreach (Action a in aoFim)
+                a();
             foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
                 f.Dispose();
             try { Directory.Delete(Pasta, true); } catch (IOException) { }
+        }
+
+        /// <summary>
+        /// Points the web-service setting chave at a server on this machine for this test. It
+        /// answers each SOAP operation (Enviar, Consultar...) with resposta(operation), or fails the
+        /// call with HTTP 500 where that gives null.
+        /// </summary>
+        protected void Servico(string chave, Func<string, string> resposta)
+        {
+            TcpListener livre = new TcpListener(IPAddress.Loopback, 0);
+            livre.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)livre.LocalEndpoint).Port + "/";
+            livre.Stop();
+            HttpListener servidor = new HttpListener();
+            servidor.Prefixes.Add(url);
+            servidor.Start();
+            System.Threading.Thread atender = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext c = servidor.GetContext();
+                        string corpo = new StreamReader(c.Request.InputStream).ReadToEnd();
+                        string operacao = Regex.Match(corpo, @"<(?:\w+:)?(Enviar|Retificar|Consultar)\b").Groups[1].Value;
+                        string texto = resposta(operacao);
+                        c.Response.StatusCode = texto == null ? 500 : 200;
+                        c.Response.ContentType = "application/soap+xml; charset=utf-8";
+                        byte[] b = Encoding.UTF8.GetBytes(texto == null ? "" :
+                            "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://www.w3.org/2003/05/soap-envelope\"><soap:Body>" +
+                            "<" + operacao + "Response xmlns=\"https://www.nfp.sp.gov.br/ws\"><" + operacao + "Result>" + System.Security.SecurityElement.Escape(texto) +
+                            "</" + operacao + "Result></" + operacao + "Response></soap:Body></soap:Envelope>");
+                        c.Response.OutputStream.Write(b, 0, b.Length);
+                        c.Response.Close();
+                    }
+                }
+                catch (Exception) { } // the listener was closed
+            });
+            atender.IsBackground = true;
+            atender.Start();
+            ApplicationSettingsBase conf = (ApplicationSettingsBase)typeof(Arquivos).Assembly.GetType("nfp.Properties.Settings").GetProperty("Default").GetValue(null);
+            object antes = conf[chave];
+            conf[chave] = url;
+            aoFim.Add(() => { conf[chave] = antes; servidor.Close(); });
         }
 
         protected static object Chamar(object alvo, string metodo, params object[] argumentos)

@@ -165,6 +165,32 @@ namespace nfp.Tests
             Assert.DoesNotContain("Protocolo: " + protocolo, Relatorio());
         }
 
+        /// <summary>
+        /// A failed status query, after the send or from Consulta Protocolo, marks the row and
+        /// leaves the file pending.
+        /// </summary>
+        [Fact]
+        public void ConsultaSemRespostaDeixaOArquivoPendente()
+        {
+            entidades e = Empresa(Cnpj, "Padaria Boa");
+            Servico("nfp_nfp_ecf_ArquivoCF", operacao => operacao == "Enviar" ? "14/12/2026 10:00:00|000000000042|103|Arquivo recebido" : null);
+            EcfSubmissionForm f = new EcfSubmissionForm();
+            f.Show();
+            Enviar(f, "1|a|10,00\r\n");
+            Arquivos enviado = Campo<BindingList<Arquivos>>(f, "bind")[0];
+            Assert.Equal(Arquivos.TipoProcessamento.Problemas, enviado.TipoProc);
+            Assert.StartsWith("999", enviado.Problemas);
+            Assert.Equal("000000000042", Assert.Single(new arquivodb().RetornaArquivo(e.Id)).NumeroLote);
+
+            consultaproto c = new consultaproto(f.EmpresaEscolhida);
+            c.Show();
+            Application.DoEvents();
+            Arquivos consultado = Campo<BindingList<Arquivos>>(c, "bind")[0];
+            Assert.Equal(Arquivos.TipoProcessamento.Problemas, consultado.TipoProc);
+            Assert.StartsWith("999", consultado.Problemas);
+            Assert.Single(new arquivodb().RetornaArquivo(e.Id));
+        }
+
         [Fact]
         public void ConsultaProtocoloRecebeOsPendentesEImprime()
         {

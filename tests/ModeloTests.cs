@@ -72,6 +72,57 @@ namespace nfp.Tests
             Assert.Contains("Protocolo: " + arq.NumeroLote, Relatorio());
         }
 
+        private int consultas = 0;
+        private string codigo = "109";
+
+        /// <summary>
+        /// A web service that receives every file and answers Consultar with codigo, or fails the
+        /// call while codigo is null. From the 20th query on it answers 104, so a poll that does
+        /// not end shows in the count.
+        /// </summary>
+        private void Fila(string chave)
+        {
+            Servico(chave, operacao => operacao == "Enviar" ? "14/12/2026 10:00:00|000000000042|103|Arquivo recebido"
+                : codigo == null ? null : "000000000042|" + (++consultas < 20 ? codigo : "104") + "|Lote|12345678000199|");
+        }
+
+        [Fact]
+        public void Modelo1CodigoNaoListadoTerminaAConsultaEFalhaDeixaPendente()
+        {
+            Program.Usuario.Usuario = "contador1";
+            Program.Usuario.Senha = "senha1";
+            Program.Usuario.Responsabel = 1;
+            Fila("nfp_nfp_1_ArquivoNF_Mod1");
+            Modelo1Form f = new Modelo1Form();
+            f.Show();
+            Chamar(f, "CarregarArquivo", (object)new[] { Arquivo("fila.txt", Conteudo) });
+            Chamar(f, "FazerIntegracaoAutomatico");
+            Assert.Equal(1, consultas);
+            Assert.Empty(new arquivodb().RetornaArquivoMod1());
+
+            codigo = null;
+            Chamar(f, "CarregarArquivo", (object)new[] { Arquivo("sem-resposta.txt", Conteudo) });
+            Chamar(f, "FazerIntegracaoAutomatico");
+            Arquivos arq = Campo<BindingList<Arquivos>>(f, "bind")[1];
+            Assert.Equal(Arquivos.TipoProcessamento.Problemas, arq.TipoProc);
+            Assert.StartsWith("999", arq.Problemas);
+            Assert.Equal("sem-resposta.txt", Assert.Single(new arquivodb().RetornaArquivoMod1()).NomeArquivo);
+        }
+
+        [Fact]
+        public void Modelo2CodigoNaoListadoTerminaAConsulta()
+        {
+            Program.Usuario.Usuario = "contador1";
+            Program.Usuario.Senha = "senha1";
+            Program.Usuario.Responsabel = 1;
+            Fila("nfp_nfp_2_ArquivoNF_Mod2");
+            Model2Form f = new Model2Form();
+            f.Show();
+            Chamar(f, "CarregarArquivo", (object)new[] { Arquivo("fila.txt", Conteudo) });
+            Chamar(f, "FazerIntegracaoAutomatico");
+            Assert.Equal(1, consultas);
+        }
+
         [Fact]
         public void Modelo1TodasAsLinhasRejeitadasEProblema()
         {
@@ -80,12 +131,15 @@ namespace nfp.Tests
             Program.Usuario.Responsabel = 1;
             Modelo1Form f = new Modelo1Form();
             f.Show();
-            Chamar(f, "CarregarArquivo", (object)new[] { Arquivo("ruim.txt", "a|b|12345678000199|\r\n") });
+            Chamar(f, "CarregarArquivo", (object)new[] { Arquivo("ruim.txt", "a|b|12345678000199|\r\n"), Arquivo("vazio.txt", "") });
             Chamar(f, "FazerIntegracaoAutomatico");
             Arquivos arq = Campo<BindingList<Arquivos>>(f, "bind")[0];
             Assert.Equal(Arquivos.TipoProcessamento.Problemas, arq.TipoProc);
             Assert.StartsWith("106", arq.Problemas);
             Assert.Equal(1, arq.ErrosNFe);
+            Arquivos vazio = Campo<BindingList<Arquivos>>(f, "bind")[1];
+            Assert.Equal("", vazio.CNPJ);
+            Assert.Contains("Arquivo vazio", vazio.ArquivoComProblema);
         }
 
         /// <summary>
@@ -133,6 +187,22 @@ namespace nfp.Tests
             Assert.Contains(Application.OpenForms.Cast<Form>(), x => x is formproblemas);
             Chamar(f, "myButton2_Click", null, EventArgs.Empty);
             Assert.Contains("Protocolo: " + resposta[1], Relatorio());
+        }
+
+        [Fact]
+        public void ConsultaProtocoloModelo1SemRespostaSegueComOsOutros()
+        {
+            Servico("nfp_nfp_1_ArquivoNF_Mod1", operacao => null);
+            protomod1 f = new protomod1();
+            f.Show();
+            Application.DoEvents();
+            Pendente("MOD 1", "000000000001", "103");
+            Pendente("MOD 1", "000000000002", "103");
+            Chamar(f, "TrazerArquivos");
+            Chamar(f, "FazerIntegracao");
+            BindingList<Arquivos> bind = Campo<BindingList<Arquivos>>(f, "bind");
+            Assert.All(bind, a => Assert.StartsWith("999", a.Problemas));
+            Assert.Equal(2, new arquivodb().RetornaArquivoMod1().Count);
         }
 
         [Fact]

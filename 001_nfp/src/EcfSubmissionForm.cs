@@ -370,7 +370,19 @@ namespace nfp
                     int contar = 1;
                     do
                     {
-                        consulta = c.Consultar(ArquivoCorrente.NumeroLote);
+                        try
+                        {
+                            consulta = c.Consultar(ArquivoCorrente.NumeroLote);
+                        }
+                        catch
+                        {
+                            // A failed call leaves the file saved as not received, so Consulta
+                            // Protocolo queries it again.
+                            ArquivoCorrente.TipoProc = Arquivos.TipoProcessamento.Problemas;
+                            ArquivoCorrente.Problemas = "999 Problemas com a conexão com o Governo Estadual";
+                            myGrid1.Refresh();
+                            return;
+                        }
                         cstatus = lerstatus.LerStatusConsulta(consulta);
                         // 103, 123, 122, 105 and 501 are treated as still pending, so the loop
                         // polls again.

@@ -306,18 +306,26 @@ namespace nfp {
                 bd_arquivo.Salvar(ArquivoCorrente);
 
                 // Polls the batch status at most five times with no delay between calls. A final
-                // code (104, 124, 106, 214, 215, 225, 120) sets nvezes to 10 to leave the loop.
-                // Codes 103 and 105 count one try each. Any other code leaves nvezes unchanged, so
-                // the loop keeps polling until the status changes.
+                // code (104, 124, 106, 214, 215, 225, 120) or any other code not listed sets
+                // nvezes to 10 to leave the loop. Codes 103 and 105 count one try each.
                 int cstatus = 0;
                 int nvezes = 1;
                 do {
                     //consultar a Nota
-                    conteudo = mw.Consultar(ArquivoCorrente.NumeroLote);
-                    Consulta = c_mod1.LerArquivoRetornoConsultaMOD1(conteudo);
-                    // Convert.ToInt32 throws on a status that is not numeric. Nothing in this
-                    // method catches that, so the exception reaches the click handler.
-                    cstatus = Convert.ToInt32(Consulta.Status);
+                    try {
+                        conteudo = mw.Consultar(ArquivoCorrente.NumeroLote);
+                        Consulta = c_mod1.LerArquivoRetornoConsultaMOD1(conteudo);
+                        cstatus = Convert.ToInt32(Consulta.Status);
+                    } catch (Exception) {
+                        // A failed call or a status that is not numeric leaves the file saved as
+                        // not received, so Consulta Protocolo queries it again.
+                        ArquivoCorrente.Problemas = "999 Problemas com a conexão com o Governo Estadual";
+                        ArquivoCorrente.TipoProc = Arquivos.TipoProcessamento.Problemas;
+                        isegundos = DateTime.Now - iagora;
+                        ArquivoCorrente.Tempo = isegundos.TotalSeconds.ToString("N2") + " Seg";
+                        Refresh();
+                        return;
+                    }
                     // Se Status = 103 ou 105; Nota ou lote está em processamento
                     switch (cstatus) {
                         case 104://Lote Processado
@@ -332,6 +340,9 @@ namespace nfp {
                         case 103:
                         case 105:
                         nvezes += 1;
+                        break;
+                        default:
+                        nvezes = 10;
                         break;
                     }
                 } while (nvezes <= 5);
@@ -370,6 +381,10 @@ namespace nfp {
 
             isegundos = DateTime.Now - iagora;
             ArquivoCorrente.Tempo = isegundos.TotalSeconds.ToString("N2") + " Seg";
+            if (!string.IsNullOrEmpty(sberro.ToString())) {
+                ArquivoCorrente.ArquivoComProblema = sberro.ToString();
+                ArquivoCorrente.ErrosNFe = 1;
+            }
             sberro.Remove(0, sberro.Length);
             Refresh();
         }

@@ -150,7 +150,7 @@ namespace nfp
 
             }
 
-            LerCNPJ(linhaleitura);
+            LerCNPJ(linhaleitura ?? "");
 
         }
 
@@ -407,15 +407,28 @@ namespace nfp
 
                 int status = 0;
                 int tentativas = 1;
-                // Statuses in the first case list end polling at once by pushing tentativas past
-                // 5. Statuses 103 and 105 each count one try, so a batch still in progress is
-                // queried five times in all and then left with that status. Any other status does
-                // not change the count.
+                // Statuses 103 and 105 each count one try, so a batch still in progress is
+                // queried five times in all and then left with that status. Any other status ends
+                // polling at once by pushing tentativas past 5.
                 do
                 {
-                    retornoconsulta = ws.Consultar(ArquivoCorrente.NumeroLote);
-                    Consulta = lerretno.LerArquivoRetornoConsultaMOD1(retornoconsulta);
-                    status = System.Convert.ToInt32(Consulta.Status);
+                    try
+                    {
+                        retornoconsulta = ws.Consultar(ArquivoCorrente.NumeroLote);
+                        Consulta = lerretno.LerArquivoRetornoConsultaMOD1(retornoconsulta);
+                        status = System.Convert.ToInt32(Consulta.Status);
+                    }
+                    catch
+                    {
+                        // A failed call or a status that is not numeric leaves the file saved as
+                        // not received, so Consulta Protocolo queries it again.
+                        ArquivoCorrente.Problemas = "999 Problemas com a conexão com o Governo Estadual";
+                        ArquivoCorrente.TipoProc = Arquivos.TipoProcessamento.Problemas;
+                        tempo = DateTime.Now - tinicio;
+                        ArquivoCorrente.Tempo = tempo.TotalSeconds.ToString("N2") + " Seg";
+                        Refresh();
+                        return;
+                    }
 
                     switch (status)
                     {
@@ -431,6 +444,8 @@ namespace nfp
                         default:
                             if (status == 103 || status == 105)
                                 tentativas++;
+                            else
+                                tentativas = 10;
                             break;
                     }
 
@@ -499,6 +514,11 @@ namespace nfp
             tempo = DateTime.Now - tinicio;
             ArquivoCorrente.Tempo = tempo.TotalSeconds.ToString("N2") + " Seg";
 
+            if (!string.IsNullOrEmpty(sberro.ToString()))
+            {
+                ArquivoCorrente.ArquivoComProblema = sberro.ToString();
+                ArquivoCorrente.ErrosNFe = 1;
+            }
             sberro.Remove(0, sberro.Length);
 
             Refresh();

@@ -146,7 +146,18 @@ namespace nfp
 			// Timeout is in milliseconds: 600000 is ten minutes per batch.
 			arqcf.Timeout = 600000;
 			int status = 0;
-			resposta = arqcf.Consultar(ArquivoCorrente.NumeroLote);
+			try
+			{
+				resposta = arqcf.Consultar(ArquivoCorrente.NumeroLote);
+			}
+			catch
+			{
+				// A failed call leaves the file not received, so it is queried again next time.
+				ArquivoCorrente.TipoProc = Arquivos.TipoProcessamento.Problemas;
+				ArquivoCorrente.Problemas = "999 Problemas com a conexão com o Governo Estadual";
+				this.myGrid1.Refresh();
+				return;
+			}
 			// An empty reply leaves the row marked as sending, with no entry in listaConsulta and
 			// no time shown.
 			if(string.IsNullOrEmpty(resposta))

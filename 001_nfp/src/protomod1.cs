@@ -291,14 +291,23 @@ namespace nfp
 
                 // This is a blocking SOAP call on the UI thread. The 600000 ms timeout set above
                 // lets the form stay unresponsive for up to ten minutes for each file.
-                sbretorno = arq.Consultar(ArquivoCorrente.NumeroLote);
-                Consulta = lre.LerArquivoRetornoConsultaMOD1(sbretorno);
-                st = Convert.ToInt32(Consulta.Status);
+                try
+                {
+                    sbretorno = arq.Consultar(ArquivoCorrente.NumeroLote);
+                    Consulta = lre.LerArquivoRetornoConsultaMOD1(sbretorno);
+                    st = Convert.ToInt32(Consulta.Status);
+                }
+                catch
+                {
+                    // A failed call or a status that is not numeric leaves the file not received,
+                    // so it is queried again next time; the loop goes on with the next file.
+                    ArquivoCorrente.Problemas = "999 Problemas com a conexão com o Governo Estadual";
+                    ArquivoCorrente.TipoProc = Arquivos.TipoProcessamento.Problemas;
+                    myGrid1.Refresh();
+                    return;
+                }
                 Consulta.Id = ArquivoCorrente.Id;
 
-                // Consulta.Status is converted with Convert.ToInt32, so a status that is not
-                // numeric throws here and stops the loop in FazerIntegracao for every file that
-                // follows.
                 if ((st == 106) || (st == 214) || (st == 215) || (st == 225) || (st == 120))
                 {
                     ArquivoCorrente.Problemas = Consulta.Status + "  Arquivo com problema";
@@ -313,8 +322,8 @@ namespace nfp
                     ArquivoCorrente.Problemas = Consulta.Status + " " + Consulta.Alertas;
 
                     // Status 124 counts as processed but also carries problems. They are appended
-                    // to sberro, which is cleared at the end of every call, so it holds the text
-                    // of one file only.
+                    // to sberro, kept on the file at the end of the call and then cleared, so it
+                    // holds the text of one file only.
                     if (st == 124)
                     {
                         sberro.AppendLine(Consulta.Problemas);
@@ -359,6 +368,11 @@ namespace nfp
             // 2.5 s shown as "2.50 Seg" with the "N2" format.
             ArquivoCorrente.Tempo = diferenca.TotalSeconds.ToString("N2") + " Seg";
 
+            if (!string.IsNullOrEmpty(sberro.ToString()))
+            {
+                ArquivoCorrente.ArquivoComProblema = sberro.ToString();
+                ArquivoCorrente.ErrosNFe = 1;
+            }
             sberro.Remove(0, sberro.Length);
             Refresh();
         }
@@ -410,8 +424,8 @@ namespace nfp
 
             if (myGrid1.Columns[e.ColumnIndex].Name == "problemas")
             {
-                // Only files set to ErrosNFe = 1 by the problem statuses open the problem window.
-                // Other link cells do nothing.
+                // Only files set to ErrosNFe = 1 by the problem statuses or by 124 open the
+                // problem window. Other link cells do nothing.
                 if (ArquivoCorrente.ErrosNFe != 0)
                 {
                     formproblemas ff = new formproblemas(ArquivoCorrente.ArquivoComProblema);

@@ -165,11 +165,21 @@ namespace nfp
             {
                 lerretornomod1 ler = new lerretornomod1();
                 int iStatus = 0;
-                retorno = webservice.Consultar(ArquivoCorrente.NumeroLote);
-                Consulta = ler.LerArquivoRetornoConsultaMOD1(retorno);
-                // Throws if Status is not numeric, and the error is not caught here, so the rest
-                // of the batch stops.
-                iStatus = Convert.ToInt32(Consulta.Status);
+                try
+                {
+                    retorno = webservice.Consultar(ArquivoCorrente.NumeroLote);
+                    Consulta = ler.LerArquivoRetornoConsultaMOD1(retorno);
+                    iStatus = Convert.ToInt32(Consulta.Status);
+                }
+                catch
+                {
+                    // A failed call or a status that is not numeric leaves the file not received,
+                    // so it is queried again next time; the loop goes on with the next file.
+                    ArquivoCorrente.Problemas = "999 Problemas com a conexão com o Governo Estadual";
+                    ArquivoCorrente.TipoProc = Arquivos.TipoProcessamento.Problemas;
+                    myGrid1.Refresh();
+                    return;
+                }
                 Consulta.Id = ArquivoCorrente.Id;
                 // These codes mark a rejected file: its problems are kept, and ErrosNFe = 1 makes
                 // the message link open them.
@@ -222,6 +232,11 @@ namespace nfp
             // Elapsed time includes the service call, for example 12.3456 s is shown as "12.35
             // Seg" (the separator follows the current culture).
             ArquivoCorrente.Tempo = ts.TotalSeconds.ToString("N2") + " Seg";
+            if (!string.IsNullOrEmpty(sberro.ToString()))
+            {
+                ArquivoCorrente.ArquivoComProblema = sberro.ToString();
+                ArquivoCorrente.ErrosNFe = 1;
+            }
             sberro.Remove(0, sberro.Length);
             Refresh();
         }
@@ -274,7 +289,7 @@ namespace nfp
 
             if (myGrid1.Columns[e.ColumnIndex].Name == "problemas")
             {
-                // Only files flagged by a rejection code open the problem window.
+                // Only files flagged by a rejection code or by 124 open the problem window.
                 if (ArquivoCorrente.ErrosNFe != 0)
                 {
                     formproblemas fr = new formproblemas(ArquivoCorrente.ArquivoComProblema);
