@@ -37,6 +37,9 @@ namespace nfp.Tests
             Preencher(outro, "myTextBox1", "7");
             Chamar(outro, "myTextBox1_Validating", null, new CancelEventArgs());
             Assert.Equal("escritorio7", Campo<MaskedTextBox>(outro, "myTextBox5").Text);
+
+            Assert.Equal(0, Contador("", "semcodigo").Id);
+            Assert.Equal(1, new empresadb().TotalEntidades(0));
         }
 
         [Fact]

@@ -25,9 +25,9 @@ namespace nfp.Tests
             Assert.Equal("7", c.CFSProc);
             Assert.Equal(1.5, c.Valor);
             Assert.Equal("ALERTA linha 2", c.Problemas);
-            consulta erro = new lerretornoecf().LerArquivoRetornoConsultaECF("P2|120|ERRO x|ERRO y");
-            Assert.Equal("ERRO x", erro.Alertas);
-            Assert.Equal("ERRO y", erro.Problemas);
+            consulta erro = new lerretornoecf().LerArquivoRetornoConsultaECF(campos + "1,50|ERRO linha 2 ERRO linha 3");
+            Assert.Equal(1.5, erro.Valor);
+            Assert.Equal("ERRO linha 2 ERRO linha 3", erro.Problemas);
             Assert.Equal(124, lerstatus.LerStatusConsulta(campos));
             Assert.Equal(0, lerstatus.LerStatusConsulta("999|Protocolo nao localizado"));
         }
@@ -76,10 +76,38 @@ namespace nfp.Tests
             e.Categoria = 2;
             e.Tipo = 1;
             new empresadb().Salvar(e);
+            Empresa("22222222000122", "Com senha");
             empresaescolhida escolhida = new empresaescolhida();
+            escolhida.GetEntidadeEnviar("22222222000122");
             escolhida.GetEntidadeEnviar(e.CNPJ);
             Assert.Null(escolhida.Senha);
             Assert.Equal("Contabilista", escolhida.Categoria.Nome);
+        }
+
+        [Fact]
+        public void NovoIdNaoRepeteOsQueFicamDepoisDeExcluir()
+        {
+            entidades a = Empresa("11111111000111", "A");
+            Empresa("22222222000122", "B");
+            new empresadb().Excluir(a.Id);
+            entidades c = Empresa("33333333000133", "C");
+            Assert.Equal(3, c.Id);
+            c.Codigo = 9;
+            new empresadb().Salvar(c);
+            Assert.Equal(9, new empresadb().GetEntidadeId(c.Id).Codigo);
+
+            arquivodb db = new arquivodb();
+            Arquivos[] arqs = new Arquivos[3];
+            for (int i = 0; i < 3; i++)
+            {
+                arqs[i] = new Arquivos();
+                arqs[i].IdEmp = i + 1;
+                db.Salvar(arqs[i]);
+            }
+            db.Excluir(1);
+            Arquivos novo = new Arquivos();
+            db.Salvar(novo);
+            Assert.Equal(4, novo.Id);
         }
 
         private static void Resultado(int id, DateTime dia, string tipo, int idemp)

@@ -106,36 +106,42 @@ namespace nfp
             VerificarConexao();
             if (oconexao != null)
             {
-                String ss = "select id,id_emp,tipoarq,arquivo,processo,problema,data,datahora,lote,codigo,descricao,usuario,senha,catego,cnpj from nfp where nfp.tipoarq='MOD 1' and nfp.recebi=?";
-                OleDbCommand cm = new OleDbCommand(ss, oconexao);
-                cm.Parameters.Add("@rece", OleDbType.Numeric, 1).Value = 0;
-                OleDbDataReader rs = cm.ExecuteReader();
-                if (rs.HasRows == true)
+                try
                 {
-                    while (rs.Read())
+                    String ss = "select id,id_emp,tipoarq,arquivo,processo,problema,data,datahora,lote,codigo,descricao,usuario,senha,catego,cnpj from nfp where nfp.tipoarq='MOD 1' and nfp.recebi=?";
+                    OleDbCommand cm = new OleDbCommand(ss, oconexao);
+                    cm.Parameters.Add("@rece", OleDbType.Numeric, 1).Value = 0;
+                    OleDbDataReader rs = cm.ExecuteReader();
+                    if (rs.HasRows == true)
                     {
-                        arq = new Arquivos();
-                        arq.Item = n;
-                        arq.Id = Convert.ToInt32(rs["id"]);
-                        arq.IdEmp = Convert.ToInt32(rs["id_emp"]);
-                        arq.NomeArquivo = rs["arquivo"].ToString().Trim();
-                        arq.TipoArq = rs["tipoarq"].ToString().Trim();
-                        arq.NumeroLote = rs["lote"].ToString().Trim();
-                        arq.Problemas = rs["problema"].ToString().Trim();
-                        arq.Usuario = rs["usuario"].ToString().Trim();
-                        arq.Senha = rs["senha"].ToString().Trim();
-                        // A NULL catego makes Convert.ToInt32 throw.
-                        arq.Categoria = Convert.ToInt32(rs["catego"]);
-                        // Unlike the other text fields, this one is not trimmed, so padded values
-                        // keep their padding.
-                        arq.CNPJ = rs["cnpj"].ToString();
+                        while (rs.Read())
+                        {
+                            arq = new Arquivos();
+                            arq.Item = n;
+                            arq.Id = Convert.ToInt32(rs["id"]);
+                            arq.IdEmp = Convert.ToInt32(rs["id_emp"]);
+                            arq.NomeArquivo = rs["arquivo"].ToString().Trim();
+                            arq.TipoArq = rs["tipoarq"].ToString().Trim();
+                            arq.NumeroLote = rs["lote"].ToString().Trim();
+                            arq.Problemas = rs["problema"].ToString().Trim();
+                            arq.Usuario = rs["usuario"].ToString().Trim();
+                            arq.Senha = rs["senha"].ToString().Trim();
+                            // A NULL catego makes Convert.ToInt32 throw.
+                            arq.Categoria = Convert.ToInt32(rs["catego"]);
+                            // Unlike the other text fields, this one is not trimmed, so padded values
+                            // keep their padding.
+                            arq.CNPJ = rs["cnpj"].ToString();
 
-                        n++;
-                        arqs.Add(arq);
+                            n++;
+                            arqs.Add(arq);
+                        }
+                        rs.Close();
                     }
-                    rs.Close();
                 }
-                oconexao.Close();
+                finally
+                {
+                    oconexao.Close();
+                }
             }
             return arqs;
         }
@@ -152,32 +158,38 @@ namespace nfp
             VerificarConexao();
             if (oconexao != null)
             {
-                String ss = "select id,id_emp,tipoarq,arquivo,processo,problema,data,datahora,lote,codigo,descricao,usuario,senha,catego,cnpj from nfp where nfp.tipoarq='MOD 2' and nfp.recebi=?";
-                OleDbCommand cm = new OleDbCommand(ss, oconexao);
-                cm.Parameters.Add("@rece", OleDbType.Numeric, 1).Value = 0;
-                OleDbDataReader rs = cm.ExecuteReader();
-                if (rs.HasRows == true)
+                try
                 {
-                    while (rs.Read())
+                    String ss = "select id,id_emp,tipoarq,arquivo,processo,problema,data,datahora,lote,codigo,descricao,usuario,senha,catego,cnpj from nfp where nfp.tipoarq='MOD 2' and nfp.recebi=?";
+                    OleDbCommand cm = new OleDbCommand(ss, oconexao);
+                    cm.Parameters.Add("@rece", OleDbType.Numeric, 1).Value = 0;
+                    OleDbDataReader rs = cm.ExecuteReader();
+                    if (rs.HasRows == true)
                     {
-                        arq = new Arquivos();
-                        arq.Item = n;
-                        arq.Id = Convert.ToInt32(rs["id"]);
-                        arq.IdEmp = Convert.ToInt32(rs["id_emp"]);
-                        arq.NomeArquivo = rs["arquivo"].ToString().Trim();
-                        arq.TipoArq = rs["tipoarq"].ToString().Trim();
-                        arq.NumeroLote = rs["lote"].ToString().Trim();
-                        arq.Problemas = rs["problema"].ToString().Trim();
-                        arq.Usuario = rs["usuario"].ToString().Trim();
-                        arq.Senha = rs["senha"].ToString().Trim();
-                        arq.Categoria = Convert.ToInt32(rs["catego"]);
-                        arq.CNPJ = rs["cnpj"].ToString();
-                        n++;
-                        arqs.Add(arq);
+                        while (rs.Read())
+                        {
+                            arq = new Arquivos();
+                            arq.Item = n;
+                            arq.Id = Convert.ToInt32(rs["id"]);
+                            arq.IdEmp = Convert.ToInt32(rs["id_emp"]);
+                            arq.NomeArquivo = rs["arquivo"].ToString().Trim();
+                            arq.TipoArq = rs["tipoarq"].ToString().Trim();
+                            arq.NumeroLote = rs["lote"].ToString().Trim();
+                            arq.Problemas = rs["problema"].ToString().Trim();
+                            arq.Usuario = rs["usuario"].ToString().Trim();
+                            arq.Senha = rs["senha"].ToString().Trim();
+                            arq.Categoria = Convert.ToInt32(rs["catego"]);
+                            arq.CNPJ = rs["cnpj"].ToString();
+                            n++;
+                            arqs.Add(arq);
+                        }
+                        rs.Close();
                     }
-                    rs.Close();
                 }
-                oconexao.Close();
+                finally
+                {
+                    oconexao.Close();
+                }
             }
             return arqs;
         }
@@ -194,50 +206,56 @@ namespace nfp
             VerificarConexao();
             if (oconexao == null) return;
 
-            // The new id is the row count plus 1. For example, with 5 rows the next id is 6. If
-            // rows were deleted, this can repeat an id still in use: after deleting rows 2 and 3
-            // out of 5, the count is 3 and the new id is 4, which already exists.
-            OleDbCommand cm1 = new OleDbCommand("select count(*) from nfp", oconexao);
-            arquivo.Id = Convert.ToInt32(cm1.ExecuteScalar()) + 1;
+            try
+            {
+                // The new id is the largest id in use plus 1 (1 for an empty table), so an id is not
+                // handed out again after rows were deleted.
+                OleDbCommand cm1 = new OleDbCommand("select max(id) from nfp", oconexao);
+                object maior = cm1.ExecuteScalar();
+                arquivo.Id = (Convert.IsDBNull(maior) ? 0 : Convert.ToInt32(maior)) + 1;
 
-            // The data column gets today's date at midnight, which is what the period filters in
-            // consultadb compare against.
-            DateTime dt0 = DateTime.Today;
+                // The data column gets today's date at midnight, which is what the period filters in
+                // consultadb compare against.
+                DateTime dt0 = DateTime.Today;
 
-            int nc;
-            // An empty LoteCodigo is stored as code 0. Any text that is not an integer makes
-            // Convert.ToInt32 throw before anything is inserted.
-            if (string.IsNullOrEmpty(arquivo.LoteCodigo)) nc = 0; else nc = Convert.ToInt32(arquivo.LoteCodigo);
+                int nc;
+                // An empty LoteCodigo is stored as code 0. Any text that is not an integer makes
+                // Convert.ToInt32 throw before anything is inserted.
+                if (string.IsNullOrEmpty(arquivo.LoteCodigo)) nc = 0; else nc = Convert.ToInt32(arquivo.LoteCodigo);
 
-            // There are 17 columns. The parameters below must follow this exact order because "?"
-            // markers are positional.
-            String ss = "insert into nfp (id,id_emp,arquivo,processo,problema,data,datahora,lote,codigo,descricao,chave,tipoarq,recebi,usuario,senha,catego,cnpj) " +
-                "values (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
-            cm1 = new OleDbCommand(ss, oconexao);
+                // There are 17 columns. The parameters below must follow this exact order because "?"
+                // markers are positional.
+                String ss = "insert into nfp (id,id_emp,arquivo,processo,problema,data,datahora,lote,codigo,descricao,chave,tipoarq,recebi,usuario,senha,catego,cnpj) " +
+                    "values (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
+                cm1 = new OleDbCommand(ss, oconexao);
 
-            cm1.Parameters.Add("@tnid", OleDbType.Numeric, 8).Value = arquivo.Id;
-            cm1.Parameters.Add("@tnidemp", OleDbType.Numeric, 4).Value = arquivo.IdEmp;
-            cm1.Parameters.Add("@carq", OleDbType.VarChar, 100).Value = arquivo.NomeArquivo;
-            // ToString is called on TipoProc and NumeroLote is trimmed, so either one being null
-            // throws here.
-            cm1.Parameters.Add("@proc", OleDbType.VarChar, 30).Value = arquivo.TipoProc.ToString();
-            cm1.Parameters.Add("@prob", OleDbType.VarChar, 100).Value = arquivo.ArquivoComProblema;
-            cm1.Parameters.Add("@dat", OleDbType.Date).Value = dt0;
-            cm1.Parameters.Add("@dh", OleDbType.VarChar, 20).Value = arquivo.DataHora.ToString();
-            cm1.Parameters.Add("@lot", OleDbType.VarChar, 30).Value = arquivo.NumeroLote.Trim();
-            cm1.Parameters.Add("@cod", OleDbType.Numeric, 5).Value = nc;
-            cm1.Parameters.Add("@desc", OleDbType.VarChar, 100).Value = arquivo.LoteDescricao;
-            cm1.Parameters.Add("@chv", OleDbType.VarChar, 100).Value = arquivo.Chave;
-            cm1.Parameters.Add("@taqr", OleDbType.VarChar, 10).Value = arquivo.TipoArq;
-            // Every new file starts as not received (recebi=0).
-            cm1.Parameters.Add("@rece", OleDbType.Numeric, 1).Value = 0;
-            cm1.Parameters.Add("@usua", OleDbType.VarChar, 50).Value = arquivo.Usuario;
-            cm1.Parameters.Add("@senh", OleDbType.VarChar, 50).Value = arquivo.Senha;
-            cm1.Parameters.Add("@cate", OleDbType.Integer).Value = arquivo.Categoria;
-            cm1.Parameters.Add("@cgc", OleDbType.VarChar, 14).Value = arquivo.CNPJ;
+                cm1.Parameters.Add("@tnid", OleDbType.Numeric, 8).Value = arquivo.Id;
+                cm1.Parameters.Add("@tnidemp", OleDbType.Numeric, 4).Value = arquivo.IdEmp;
+                cm1.Parameters.Add("@carq", OleDbType.VarChar, 100).Value = arquivo.NomeArquivo;
+                // ToString is called on TipoProc and NumeroLote is trimmed, so either one being null
+                // throws here.
+                cm1.Parameters.Add("@proc", OleDbType.VarChar, 30).Value = arquivo.TipoProc.ToString();
+                cm1.Parameters.Add("@prob", OleDbType.VarChar, 100).Value = arquivo.ArquivoComProblema;
+                cm1.Parameters.Add("@dat", OleDbType.Date).Value = dt0;
+                cm1.Parameters.Add("@dh", OleDbType.VarChar, 20).Value = arquivo.DataHora.ToString();
+                cm1.Parameters.Add("@lot", OleDbType.VarChar, 30).Value = arquivo.NumeroLote.Trim();
+                cm1.Parameters.Add("@cod", OleDbType.Numeric, 5).Value = nc;
+                cm1.Parameters.Add("@desc", OleDbType.VarChar, 100).Value = arquivo.LoteDescricao;
+                cm1.Parameters.Add("@chv", OleDbType.VarChar, 100).Value = arquivo.Chave;
+                cm1.Parameters.Add("@taqr", OleDbType.VarChar, 10).Value = arquivo.TipoArq;
+                // Every new file starts as not received (recebi=0).
+                cm1.Parameters.Add("@rece", OleDbType.Numeric, 1).Value = 0;
+                cm1.Parameters.Add("@usua", OleDbType.VarChar, 50).Value = arquivo.Usuario;
+                cm1.Parameters.Add("@senh", OleDbType.VarChar, 50).Value = arquivo.Senha;
+                cm1.Parameters.Add("@cate", OleDbType.Integer).Value = arquivo.Categoria;
+                cm1.Parameters.Add("@cgc", OleDbType.VarChar, 14).Value = arquivo.CNPJ;
 
-            cm1.ExecuteNonQuery();
-            oconexao.Close();
+                cm1.ExecuteNonQuery();
+            }
+            finally
+            {
+                oconexao.Close();
+            }
         }
 
         //Excluir

@@ -36,8 +36,8 @@ namespace nfp
         private void VerificarConexao()
         {
             // Open failures are swallowed: the user sees a message box and the caller gets a null
-            // connection. Errors after the open, from the command itself, are not caught, and the
-            // connection is then left open.
+            // connection. Errors after the open, from the command itself, are not caught; the
+            // callers close the connection in a finally block.
             oconexao = new OleDbConnection(conexao.StringConexao);
             try
             {
@@ -69,48 +69,54 @@ namespace nfp
             VerificarConexao();
             if (oconexao == null) return;
 
-            // OLE DB uses positional "?" markers, so the parameter names below are ignored. The
-            // Add order must match this column list exactly: 28 columns, with "data" in 21st
-            // place. "data" is the Date column the period queries filter on.
-            String ss = "insert into nfpret (id,protocolo,status,alerta,cnpj,empresa,responsa,processa,arquivo,tamanho,hash,observ,datarec,datapro,tempo,dataref,cfs,valor,problema,erro,data,dataini,datafin,nfsenv,nfsproc,nfsrej,valori,valorr) " +
-                "values (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
-            OleDbCommand cm = new OleDbCommand(ss, oconexao);
+            try
+            {
+                // OLE DB uses positional "?" markers, so the parameter names below are ignored. The
+                // Add order must match this column list exactly: 28 columns, with "data" in 21st
+                // place. "data" is the Date column the period queries filter on.
+                String ss = "insert into nfpret (id,protocolo,status,alerta,cnpj,empresa,responsa,processa,arquivo,tamanho,hash,observ,datarec,datapro,tempo,dataref,cfs,valor,problema,erro,data,dataini,datafin,nfsenv,nfsproc,nfsrej,valori,valorr) " +
+                    "values (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
+                OleDbCommand cm = new OleDbCommand(ss, oconexao);
 
-            // Sizes on VarChar parameters declare the length sent. Keep them in step with the
-            // column widths when a column changes.
-            cm.Parameters.Add("@tnid", OleDbType.Numeric, 8).Value = Consulta.Id;
-            cm.Parameters.Add("@proto", OleDbType.VarChar, 30).Value = Consulta.Protocolo;
-            cm.Parameters.Add("@stat", OleDbType.VarChar, 10).Value = Consulta.Status;
-            cm.Parameters.Add("@aler", OleDbType.VarChar, 100).Value = Consulta.Alertas;
-            cm.Parameters.Add("@cn", OleDbType.VarChar, 14).Value = Consulta.CNPJ;
-            cm.Parameters.Add("@emp", OleDbType.VarChar, 50).Value = Consulta.NomeEmpresa;
-            cm.Parameters.Add("@res", OleDbType.VarChar, 50).Value = Consulta.Responsavel;
-            cm.Parameters.Add("@proc", OleDbType.VarChar, 50).Value = Consulta.TipoProc;
-            cm.Parameters.Add("@arq", OleDbType.VarChar, 100).Value = Consulta.NomeArquivo;
-            cm.Parameters.Add("@tam", OleDbType.VarChar, 10).Value = Consulta.Tamanho;
-            cm.Parameters.Add("@has", OleDbType.VarChar, 50).Value = Consulta.Hash;
-            cm.Parameters.Add("@obse", OleDbType.VarChar, 100).Value = Consulta.Observacao;
-            cm.Parameters.Add("@drec", OleDbType.VarChar, 20).Value = Consulta.DataRec;
-            cm.Parameters.Add("@dproc", OleDbType.VarChar, 20).Value = Consulta.DataPro;
-            cm.Parameters.Add("@tem", OleDbType.VarChar, 10).Value = Consulta.Tempo;
-            cm.Parameters.Add("@dref", OleDbType.VarChar, 20).Value = Consulta.DataRef;
-            cm.Parameters.Add("@ncfs", OleDbType.VarChar, 200).Value = Consulta.CFSProc;
-            cm.Parameters.Add("@vlr", OleDbType.Double).Value = Consulta.Valor;
-            cm.Parameters.Add("@prob", OleDbType.VarChar, 240).Value = Consulta.Problemas;
-            cm.Parameters.Add("@err", OleDbType.Numeric, 4).Value = Consulta.NrAlertas;
-            // This is the only typed date. The other date-like fields (DataRec, DataPro, DataIni,
-            // and so on) are stored as text and cannot be range-filtered in SQL.
-            cm.Parameters.Add("@dat", OleDbType.Date).Value = Consulta.Data;
-            cm.Parameters.Add("@ini", OleDbType.VarChar, 20).Value = Consulta.DataIni;
-            cm.Parameters.Add("@fin", OleDbType.VarChar, 20).Value = Consulta.DataFin;
-            cm.Parameters.Add("@nenv", OleDbType.VarChar, 10).Value = Consulta.NfsEnviadas;
-            cm.Parameters.Add("@nproc", OleDbType.VarChar, 10).Value = Consulta.NfsProcessa;
-            cm.Parameters.Add("@nrej", OleDbType.VarChar, 10).Value = Consulta.NfsRejeitadas;
-            cm.Parameters.Add("@vlri", OleDbType.VarChar, 20).Value = Consulta.VlrTotalInf;
-            cm.Parameters.Add("@vlrf", OleDbType.VarChar, 20).Value = Consulta.VlrTotalReg;
+                // Sizes on VarChar parameters declare the length sent. Keep them in step with the
+                // column widths when a column changes.
+                cm.Parameters.Add("@tnid", OleDbType.Numeric, 8).Value = Consulta.Id;
+                cm.Parameters.Add("@proto", OleDbType.VarChar, 30).Value = Consulta.Protocolo;
+                cm.Parameters.Add("@stat", OleDbType.VarChar, 10).Value = Consulta.Status;
+                cm.Parameters.Add("@aler", OleDbType.VarChar, 100).Value = Consulta.Alertas;
+                cm.Parameters.Add("@cn", OleDbType.VarChar, 14).Value = Consulta.CNPJ;
+                cm.Parameters.Add("@emp", OleDbType.VarChar, 50).Value = Consulta.NomeEmpresa;
+                cm.Parameters.Add("@res", OleDbType.VarChar, 50).Value = Consulta.Responsavel;
+                cm.Parameters.Add("@proc", OleDbType.VarChar, 50).Value = Consulta.TipoProc;
+                cm.Parameters.Add("@arq", OleDbType.VarChar, 100).Value = Consulta.NomeArquivo;
+                cm.Parameters.Add("@tam", OleDbType.VarChar, 10).Value = Consulta.Tamanho;
+                cm.Parameters.Add("@has", OleDbType.VarChar, 50).Value = Consulta.Hash;
+                cm.Parameters.Add("@obse", OleDbType.VarChar, 100).Value = Consulta.Observacao;
+                cm.Parameters.Add("@drec", OleDbType.VarChar, 20).Value = Consulta.DataRec;
+                cm.Parameters.Add("@dproc", OleDbType.VarChar, 20).Value = Consulta.DataPro;
+                cm.Parameters.Add("@tem", OleDbType.VarChar, 10).Value = Consulta.Tempo;
+                cm.Parameters.Add("@dref", OleDbType.VarChar, 20).Value = Consulta.DataRef;
+                cm.Parameters.Add("@ncfs", OleDbType.VarChar, 200).Value = Consulta.CFSProc;
+                cm.Parameters.Add("@vlr", OleDbType.Double).Value = Consulta.Valor;
+                cm.Parameters.Add("@prob", OleDbType.VarChar, 240).Value = Consulta.Problemas;
+                cm.Parameters.Add("@err", OleDbType.Numeric, 4).Value = Consulta.NrAlertas;
+                // This is the only typed date. The other date-like fields (DataRec, DataPro, DataIni,
+                // and so on) are stored as text and cannot be range-filtered in SQL.
+                cm.Parameters.Add("@dat", OleDbType.Date).Value = Consulta.Data;
+                cm.Parameters.Add("@ini", OleDbType.VarChar, 20).Value = Consulta.DataIni;
+                cm.Parameters.Add("@fin", OleDbType.VarChar, 20).Value = Consulta.DataFin;
+                cm.Parameters.Add("@nenv", OleDbType.VarChar, 10).Value = Consulta.NfsEnviadas;
+                cm.Parameters.Add("@nproc", OleDbType.VarChar, 10).Value = Consulta.NfsProcessa;
+                cm.Parameters.Add("@nrej", OleDbType.VarChar, 10).Value = Consulta.NfsRejeitadas;
+                cm.Parameters.Add("@vlri", OleDbType.VarChar, 20).Value = Consulta.VlrTotalInf;
+                cm.Parameters.Add("@vlrf", OleDbType.VarChar, 20).Value = Consulta.VlrTotalReg;
 
-            cm.ExecuteNonQuery();
-            oconexao.Close();
+                cm.ExecuteNonQuery();
+            }
+            finally
+            {
+                oconexao.Close();
+            }
         }
 
         /// <summary>
@@ -127,65 +133,71 @@ namespace nfp
             VerificarConexao();
             if (oconexao != null)
             {
-                // Parameter order must stay start date, end date, tax number, to match the three
-                // "?" markers.
-                String ss = cseleciona + "where pret.data>=? and pret.data<=? and pret.cnpj=? and pret.id=nfp.id and nfp.tipoarq='ECF'";
-                OleDbCommand cm = new OleDbCommand(ss, oconexao);
-
-                // Both bounds are inclusive. If "data" stores only a date, dt1 given with a time
-                // part still covers its whole day. A time-bearing "data" later on dt1's day would
-                // be excluded.
-                cm.Parameters.Add("@dt_0", OleDbType.Date).Value = dt0;
-                cm.Parameters.Add("@dt_1", OleDbType.Date).Value = dt1;
-                cm.Parameters.Add("@cgc", OleDbType.VarChar,14).Value = cnpjt;
-
-                OleDbDataReader rs = cm.ExecuteReader();
-                if (rs.HasRows == true)
+                try
                 {
-                    // Keys are a running number starting at 1 in reader order, not the stored id.
-                    // Callers cannot use the key to update or look up a row.
-                    int n = 1;
-                    while (rs.Read())
+                    // Parameter order must stay start date, end date, tax number, to match the three
+                    // "?" markers.
+                    String ss = cseleciona + "where pret.data>=? and pret.data<=? and pret.cnpj=? and pret.id=nfp.id and nfp.tipoarq='ECF'";
+                    OleDbCommand cm = new OleDbCommand(ss, oconexao);
+
+                    // Both bounds are inclusive. If "data" stores only a date, dt1 given with a time
+                    // part still covers its whole day. A time-bearing "data" later on dt1's day would
+                    // be excluded.
+                    cm.Parameters.Add("@dt_0", OleDbType.Date).Value = dt0;
+                    cm.Parameters.Add("@dt_1", OleDbType.Date).Value = dt1;
+                    cm.Parameters.Add("@cgc", OleDbType.VarChar,14).Value = cnpjt;
+
+                    OleDbDataReader rs = cm.ExecuteReader();
+                    if (rs.HasRows == true)
                     {
-                        con = new consulta();
-                        con.Id = n;
-                        con.Protocolo = rs["protocolo"].ToString().Trim();
-                        con.Status = rs["status"].ToString().Trim();
-                        con.Alertas = rs["alerta"].ToString().Trim();
-                        con.CNPJ = rs["cnpj"].ToString().Trim();
-                        con.NomeEmpresa = rs["empresa"].ToString().Trim();
-                        con.Responsavel = rs["responsa"].ToString().Trim();
-                        con.TipoProc = rs["processa"].ToString().Trim();
-                        con.NomeArquivo = rs["arquivo"].ToString().Trim();
-                        con.Tamanho = rs["tamanho"].ToString().Trim();
-                        con.Hash = rs["hash"].ToString().Trim();
-                        con.Observacao = rs["observ"].ToString().Trim();
-                        con.DataRec = rs["datarec"].ToString().Trim();
-                        con.DataPro = rs["datapro"].ToString().Trim();
-                        con.Tempo = rs["tempo"].ToString().Trim();
-                        con.DataRef = rs["dataref"].ToString().Trim();
-                        con.CFSProc = rs["cfs"].ToString().Trim();
-                        // These two columns are converted, not turned into strings. A NULL in
-                        // valor or erro makes Convert throw DBNull cast errors and aborts the
-                        // whole listing.
-                        con.Valor = Convert.ToDouble(rs["valor"]);
-                        con.Problemas = rs["problema"].ToString().Trim();
-                        con.NrAlertas = Convert.ToInt32(rs["erro"]);
-                        con.DataIni = rs["dataini"].ToString().Trim();
-                        con.DataFin = rs["datafin"].ToString().Trim();
-                        con.NfsEnviadas = rs["nfsenv"].ToString().Trim();
-                        con.NfsProcessa = rs["nfsproc"].ToString().Trim();
-                        con.NfsRejeitadas = rs["nfsrej"].ToString().Trim();
-                        con.VlrTotalInf = rs["valori"].ToString().Trim();
-                        con.VlrTotalReg = rs["valorr"].ToString().Trim();
-                        cons.Add(con.Id, con);
-                        n++;
+                        // Keys are a running number starting at 1 in reader order, not the stored id.
+                        // Callers cannot use the key to update or look up a row.
+                        int n = 1;
+                        while (rs.Read())
+                        {
+                            con = new consulta();
+                            con.Id = n;
+                            con.Protocolo = rs["protocolo"].ToString().Trim();
+                            con.Status = rs["status"].ToString().Trim();
+                            con.Alertas = rs["alerta"].ToString().Trim();
+                            con.CNPJ = rs["cnpj"].ToString().Trim();
+                            con.NomeEmpresa = rs["empresa"].ToString().Trim();
+                            con.Responsavel = rs["responsa"].ToString().Trim();
+                            con.TipoProc = rs["processa"].ToString().Trim();
+                            con.NomeArquivo = rs["arquivo"].ToString().Trim();
+                            con.Tamanho = rs["tamanho"].ToString().Trim();
+                            con.Hash = rs["hash"].ToString().Trim();
+                            con.Observacao = rs["observ"].ToString().Trim();
+                            con.DataRec = rs["datarec"].ToString().Trim();
+                            con.DataPro = rs["datapro"].ToString().Trim();
+                            con.Tempo = rs["tempo"].ToString().Trim();
+                            con.DataRef = rs["dataref"].ToString().Trim();
+                            con.CFSProc = rs["cfs"].ToString().Trim();
+                            // These two columns are converted, not turned into strings. A NULL in
+                            // valor or erro makes Convert throw DBNull cast errors and aborts the
+                            // whole listing.
+                            con.Valor = Convert.ToDouble(rs["valor"]);
+                            con.Problemas = rs["problema"].ToString().Trim();
+                            con.NrAlertas = Convert.ToInt32(rs["erro"]);
+                            con.DataIni = rs["dataini"].ToString().Trim();
+                            con.DataFin = rs["datafin"].ToString().Trim();
+                            con.NfsEnviadas = rs["nfsenv"].ToString().Trim();
+                            con.NfsProcessa = rs["nfsproc"].ToString().Trim();
+                            con.NfsRejeitadas = rs["nfsrej"].ToString().Trim();
+                            con.VlrTotalInf = rs["valori"].ToString().Trim();
+                            con.VlrTotalReg = rs["valorr"].ToString().Trim();
+                            cons.Add(con.Id, con);
+                            n++;
+                        }
+                        // The reader is closed only when rows were found. Closing the connection
+                        // afterwards releases it in either case.
+                        rs.Close();
                     }
-                    // The reader is closed only when rows were found. Closing the connection
-                    // afterwards releases it in either case.
-                    rs.Close();
                 }
-                oconexao.Close();
+                finally
+                {
+                    oconexao.Close();
+                }
             }
 
             return cons;
@@ -204,56 +216,62 @@ namespace nfp
             VerificarConexao();
             if (oconexao != null)
             {
-                // nfp.id_emp=0 selects submissions not tied to a company record.
-                String ss = cseleciona + "where pret.data>=? and pret.data<=? and pret.id=nfp.id and nfp.id_emp=0 and nfp.tipoarq=?";
-                OleDbCommand cm = new OleDbCommand(ss, oconexao);
-
-                cm.Parameters.Add("@dt_0", OleDbType.Date).Value = dt0;
-                cm.Parameters.Add("@dt_1", OleDbType.Date).Value = dt1;
-                // No size is set here, so the provider infers it from the string. The third
-                // position must stay the file type.
-                cm.Parameters.Add("tp", OleDbType.VarChar).Value = cTipo;
-
-                OleDbDataReader rs = cm.ExecuteReader();
-                if (rs.HasRows == true)
+                try
                 {
-                    int n = 1;
-                    while (rs.Read())
+                    // nfp.id_emp=0 selects submissions not tied to a company record.
+                    String ss = cseleciona + "where pret.data>=? and pret.data<=? and pret.id=nfp.id and nfp.id_emp=0 and nfp.tipoarq=?";
+                    OleDbCommand cm = new OleDbCommand(ss, oconexao);
+
+                    cm.Parameters.Add("@dt_0", OleDbType.Date).Value = dt0;
+                    cm.Parameters.Add("@dt_1", OleDbType.Date).Value = dt1;
+                    // No size is set here, so the provider infers it from the string. The third
+                    // position must stay the file type.
+                    cm.Parameters.Add("tp", OleDbType.VarChar).Value = cTipo;
+
+                    OleDbDataReader rs = cm.ExecuteReader();
+                    if (rs.HasRows == true)
                     {
-                        con = new consulta();
-                        con.Id = n;
-                        con.Protocolo = rs["protocolo"].ToString().Trim();
-                        con.Status = rs["status"].ToString().Trim();
-                        con.Alertas = rs["alerta"].ToString().Trim();
-                        con.CNPJ = rs["cnpj"].ToString().Trim();
-                        con.NomeEmpresa = rs["empresa"].ToString().Trim();
-                        con.Responsavel = rs["responsa"].ToString().Trim();
-                        con.TipoProc = rs["processa"].ToString().Trim();
-                        con.NomeArquivo = rs["arquivo"].ToString().Trim();
-                        con.Tamanho = rs["tamanho"].ToString().Trim();
-                        con.Hash = rs["hash"].ToString().Trim();
-                        con.Observacao = rs["observ"].ToString().Trim();
-                        con.DataRec = rs["datarec"].ToString().Trim();
-                        con.DataPro = rs["datapro"].ToString().Trim();
-                        con.Tempo = rs["tempo"].ToString().Trim();
-                        con.DataRef = rs["dataref"].ToString().Trim();
-                        con.CFSProc = rs["cfs"].ToString().Trim();
-                        con.Valor = Convert.ToDouble(rs["valor"]);
-                        con.Problemas = rs["problema"].ToString().Trim();
-                        con.NrAlertas = Convert.ToInt32(rs["erro"]);
-                        con.DataIni = rs["dataini"].ToString().Trim();
-                        con.DataFin = rs["datafin"].ToString().Trim();
-                        con.NfsEnviadas = rs["nfsenv"].ToString().Trim();
-                        con.NfsProcessa = rs["nfsproc"].ToString().Trim();
-                        con.NfsRejeitadas = rs["nfsrej"].ToString().Trim();
-                        con.VlrTotalInf = rs["valori"].ToString().Trim();
-                        con.VlrTotalReg = rs["valorr"].ToString().Trim();
-                        cons.Add(con.Id, con);
-                        n++;
+                        int n = 1;
+                        while (rs.Read())
+                        {
+                            con = new consulta();
+                            con.Id = n;
+                            con.Protocolo = rs["protocolo"].ToString().Trim();
+                            con.Status = rs["status"].ToString().Trim();
+                            con.Alertas = rs["alerta"].ToString().Trim();
+                            con.CNPJ = rs["cnpj"].ToString().Trim();
+                            con.NomeEmpresa = rs["empresa"].ToString().Trim();
+                            con.Responsavel = rs["responsa"].ToString().Trim();
+                            con.TipoProc = rs["processa"].ToString().Trim();
+                            con.NomeArquivo = rs["arquivo"].ToString().Trim();
+                            con.Tamanho = rs["tamanho"].ToString().Trim();
+                            con.Hash = rs["hash"].ToString().Trim();
+                            con.Observacao = rs["observ"].ToString().Trim();
+                            con.DataRec = rs["datarec"].ToString().Trim();
+                            con.DataPro = rs["datapro"].ToString().Trim();
+                            con.Tempo = rs["tempo"].ToString().Trim();
+                            con.DataRef = rs["dataref"].ToString().Trim();
+                            con.CFSProc = rs["cfs"].ToString().Trim();
+                            con.Valor = Convert.ToDouble(rs["valor"]);
+                            con.Problemas = rs["problema"].ToString().Trim();
+                            con.NrAlertas = Convert.ToInt32(rs["erro"]);
+                            con.DataIni = rs["dataini"].ToString().Trim();
+                            con.DataFin = rs["datafin"].ToString().Trim();
+                            con.NfsEnviadas = rs["nfsenv"].ToString().Trim();
+                            con.NfsProcessa = rs["nfsproc"].ToString().Trim();
+                            con.NfsRejeitadas = rs["nfsrej"].ToString().Trim();
+                            con.VlrTotalInf = rs["valori"].ToString().Trim();
+                            con.VlrTotalReg = rs["valorr"].ToString().Trim();
+                            cons.Add(con.Id, con);
+                            n++;
+                        }
+                        rs.Close();
                     }
-                    rs.Close();
                 }
-                oconexao.Close();
+                finally
+                {
+                    oconexao.Close();
+                }
             }
             return cons;
         }

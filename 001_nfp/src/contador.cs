@@ -309,10 +309,11 @@ namespace nfp
                 this.myTextBox3.Focus();
                 return;
             }
-            int id = Convert.ToInt32(this.myTextBox1.Text);
+            int id = string.IsNullOrEmpty(this.myTextBox1.Text) ? 0 : Convert.ToInt32(this.myTextBox1.Text);
             if (id == 0)
             {
                 this.myTextBox1.Focus();
+                return;
             }
            
             senha objsenha = null;

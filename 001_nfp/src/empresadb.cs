@@ -38,14 +38,21 @@ namespace nfp
         {
             VerificarConexao();
             if (oconexao == null) return;
-            OleDbCommand ocmd = new OleDbCommand("select count(*) from ENTIDADE", oconexao);
-            int icod = Convert.ToInt32(ocmd.ExecuteScalar());
-            Entidade.Id = icod + 1;
-            ocmd = GetParametros();
-            ocmd.Connection = oconexao;
-            ocmd.CommandText = "insert into ENTIDADE (id,cnpj,nome,catego,id_senha,codigo,tipo,id_conta) values (?,?,?,?,?,?,?,?)";
-            ocmd.ExecuteNonQuery();
-            oconexao.Close();
+            try
+            {
+                OleDbCommand ocmd = new OleDbCommand("select max(id) from ENTIDADE", oconexao);
+                object maior = ocmd.ExecuteScalar();
+                int icod = Convert.IsDBNull(maior) ? 0 : Convert.ToInt32(maior);
+                Entidade.Id = icod + 1;
+                ocmd = GetParametros();
+                ocmd.Connection = oconexao;
+                ocmd.CommandText = "insert into ENTIDADE (id,cnpj,nome,catego,id_senha,codigo,tipo,id_conta) values (?,?,?,?,?,?,?,?)";
+                ocmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                oconexao.Close();
+            }
         }
 
         private void Atualizar()
@@ -62,7 +69,8 @@ namespace nfp
             ocmd.Parameters.Add("@senh", OleDbType.Numeric, 4).Value = Entidade.IdSenha;
             ocmd.Parameters.Add("@cate", OleDbType.Numeric, 4).Value = Entidade.Categoria;
             ocmd.Parameters.Add("@conta", OleDbType.Numeric, 4).Value = Entidade.IdConta;
-            string sql = "update ENTIDADE set id =?, cnpj = ?, nome = ?, tipo=?, id_senha=?, catego=?, id_conta=? where id=" + Entidade.Id.ToString();
+            ocmd.Parameters.Add("@codigo", OleDbType.Numeric, 4).Value = Entidade.Codigo;
+            string sql = "update ENTIDADE set id =?, cnpj = ?, nome = ?, tipo=?, id_senha=?, catego=?, id_conta=?, codigo=? where id=" + Entidade.Id.ToString();
             ocmd.CommandText = sql;
             ocmd.Connection = oconexao;
             ocmd.ExecuteNonQuery();

@@ -62,7 +62,8 @@ namespace nfp
                     ccateg = (categoria)lst[cempresa.Categoria - 1];
                     Categoria = ccateg;
                 }
-                // Senha is only replaced when a password id was found.
+                // Without a password id, Senha is cleared, so no earlier business's password is
+                // sent.
                 if (idsenha != 0)
                 {
                     senha csenha = new senha();
@@ -70,6 +71,7 @@ namespace nfp
                     csenha = _senhadb.TrazerSenhaId(idsenha);
                     Senha = csenha;
                 }
+                else Senha = null;
             }
             
             

@@ -13,14 +13,14 @@ namespace nfp
             consulta con = new consulta();
 
 
-            // From the first "ALERTA", or failing that the last "ERRO", to the end of the reply is
+            // From the first "ALERTA", or failing that the first "ERRO", to the end of the reply is
             // kept apart as problem text. Only the part before it is split into fields.
             int pos_alerta = retornoconsulta.IndexOf("ALERTA");
             string retornosemalerta;
             string cconteudo = "";
             if (pos_alerta == -1)
             {
-                pos_alerta = retornoconsulta.LastIndexOf("ERRO");
+                pos_alerta = retornoconsulta.IndexOf("ERRO");
                 if (pos_alerta != (-1))
                 {
                     retornosemalerta = retornoconsulta.Substring(0, pos_alerta);

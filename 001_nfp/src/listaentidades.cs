@@ -16,6 +16,9 @@ namespace nfp
         BindingSource bind = new BindingSource();
 
         List<entidades> lstEntidades = new List<entidades>();
+
+        // The bold font of the CNPJ cells, made once for every formatting pass.
+        Font negrito = null;
         public listaentidades()
         {
             InitializeComponent();
@@ -107,6 +110,8 @@ namespace nfp
 
         private void myGrid1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            // A double click on the header row chooses nothing.
+            if (e.RowIndex < 0) return;
             // bind.Current follows the grid's current row.
             Entidade = (entidades)bind.Current;
             this.Close();
@@ -117,7 +122,8 @@ namespace nfp
             if (myGrid1.Columns[e.ColumnIndex].Name == "CNPJ")
             {
                 Font font = e.CellStyle.Font;
-                e.CellStyle.Font = new Font(font, FontStyle.Bold);
+                if (negrito == null) negrito = new Font(font, FontStyle.Bold);
+                e.CellStyle.Font = negrito;
                 string cnpj = DraleZo.Formatar.FormatarCNPJ(e.Value.ToString());
                 e.Value = cnpj;
                 // This tells the grid to show the formatted CNPJ string as it is.

@@ -34,15 +34,22 @@ namespace nfp
         {
             VerificarConexao();
             if (oconexao == null) return;
-            OleDbCommand ocmd = new OleDbCommand("select count(*) from senha", oconexao);
-            int icod = Convert.ToInt32(ocmd.ExecuteScalar());
-            Senha.Id = icod + 1;
-            ocmd = new OleDbCommand("insert into senha (id,usuario,senha) values (?,?,?)", oconexao);
-            ocmd.Parameters.Add("@id", OleDbType.Numeric, 4).Value = Senha.Id;
-            ocmd.Parameters.Add("@usu", OleDbType.VarChar, 30).Value = Senha.Usuario;
-            ocmd.Parameters.Add("@sen", OleDbType.VarChar, 30).Value = Senha.SenhaUsuario;
-            ocmd.ExecuteNonQuery();
-            oconexao.Close();
+            try
+            {
+                OleDbCommand ocmd = new OleDbCommand("select max(id) from senha", oconexao);
+                object maior = ocmd.ExecuteScalar();
+                int icod = Convert.IsDBNull(maior) ? 0 : Convert.ToInt32(maior);
+                Senha.Id = icod + 1;
+                ocmd = new OleDbCommand("insert into senha (id,usuario,senha) values (?,?,?)", oconexao);
+                ocmd.Parameters.Add("@id", OleDbType.Numeric, 4).Value = Senha.Id;
+                ocmd.Parameters.Add("@usu", OleDbType.VarChar, 30).Value = Senha.Usuario;
+                ocmd.Parameters.Add("@sen", OleDbType.VarChar, 30).Value = Senha.SenhaUsuario;
+                ocmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                oconexao.Close();
+            }
 
         }
 
