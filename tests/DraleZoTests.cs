@@ -35,7 +35,7 @@ namespace nfp.Tests
                 dados.sFields = "id, nome";
                 Assert.Single(dados.GetData().Tables["cadastros_ceps.cidades"].Select("id = " + id));
                 Assert.Single(dados.GetDataD().Select("id = " + id));
-                DataTable cidades = dados.GetCidades(id);
+                DataTable cidades = new AcessoDados().GetCidades(id);
                 Assert.Equal("RUA DAS FLORES " + id, cidades.Rows[0]["nome"]);
                 DataTable enderecos = dados.getEnderecos(id, id, " rua das ",
                     "select cid.nome from cadastros_ceps.estados_cidades ec join cadastros_ceps.cidades cid on ec.id_cid = cid.id " +

@@ -75,9 +75,6 @@ namespace DraleZo
 			DataTable dsDados = new DataTable();
 			//Abrir conexao com o banco de dados.
 			NpgsqlConnection cnPostgreSQL = new NpgsqlConnection(StringConexao.stringConexao);
-            // The state id never reaches this check, yet an empty sTableName still returns an
-            // empty table here.
-            if (sTableName == "") return dsDados;
 				NpgsqlCommand objSQLCommand = new NpgsqlCommand(cSql.ToString(), cnPostgreSQL);
 				NpgsqlParameter objSqlPrm;
 				// The name "nid" must match @nid in the query text, and the value is bound by

@@ -80,7 +80,7 @@ namespace DraleZo
 					texto = texto.Replace("<", "&lt;");
 					texto = texto.Replace(">", "&gt;");
 					texto = texto.Replace("\"", "&quot;");
-					texto = texto.Replace("'", "'");
+					texto = texto.Replace("'", "&#39;");
 					texto = texto.Replace("ç", "c");
 					texto = texto.Replace("Ç", "C");
 					// The ordinal sign becomes a space so that words on either side stay apart.

@@ -63,22 +63,29 @@ namespace DraleZo
 			cMyXmlTextReader.XmlResolver = null;
 	
 			//Marca começo do Node
-			while(cMyXmlTextReader.Read())
+			try
 			{
-				if(cMyXmlTextReader.NodeType == XmlNodeType.Element)
+				while(cMyXmlTextReader.Read())
 				{
-					// The values are read by position, not by tag name: the database, the access,
-					// the local IP and the remote IP, in that order, as the first four children of
-					// Configuracoes.
-					cMyXmlTextReader.ReadStartElement("Configuracoes");
-					bancoDados=cMyXmlTextReader.ReadElementString();
-					acesso=cMyXmlTextReader.ReadElementString();
-					ipLocal=cMyXmlTextReader.ReadElementString();
-					ipRemoto=cMyXmlTextReader.ReadElementString();
-					cMyXmlTextReader.ReadEndElement();
+					if(cMyXmlTextReader.NodeType == XmlNodeType.Element)
+					{
+						// The values are read by position, not by tag name: the database, the access,
+						// the local IP and the remote IP, in that order, as the first four children of
+						// Configuracoes.
+						cMyXmlTextReader.ReadStartElement("Configuracoes");
+						bancoDados=cMyXmlTextReader.ReadElementString();
+						acesso=cMyXmlTextReader.ReadElementString();
+						ipLocal=cMyXmlTextReader.ReadElementString();
+						ipRemoto=cMyXmlTextReader.ReadElementString();
+						cMyXmlTextReader.ReadEndElement();
+					}
 				}
 			}
-			cMyXmlTextReader.Close();    
+			finally
+			{
+				// Closed on a malformed file too, so the file is not left locked.
+				cMyXmlTextReader.Close();
+			}
 		}
 	}
 
