@@ -167,13 +167,15 @@ namespace nfp.Tests
 
         /// <summary>
         /// A failed status query, after the send or from Consulta Protocolo, marks the row and
-        /// leaves the file pending.
+        /// leaves the file pending; so does a file still in processing, which is not shown as
+        /// processed.
         /// </summary>
         [Fact]
-        public void ConsultaSemRespostaDeixaOArquivoPendente()
+        public void ConsultaSemRespostaOuEmProcessamentoDeixaOArquivoPendente()
         {
             entidades e = Empresa(Cnpj, "Padaria Boa");
-            Servico("nfp_nfp_ecf_ArquivoCF", operacao => operacao == "Enviar" ? "14/12/2026 10:00:00|000000000042|103|Arquivo recebido" : null);
+            string consulta = null;
+            Servico("nfp_nfp_ecf_ArquivoCF", operacao => operacao == "Enviar" ? "14/12/2026 10:00:00|000000000042|103|Arquivo recebido" : consulta);
             EcfSubmissionForm f = new EcfSubmissionForm();
             f.Show();
             Enviar(f, "1|a|10,00\r\n");
@@ -188,6 +190,15 @@ namespace nfp.Tests
             Arquivos consultado = Campo<BindingList<Arquivos>>(c, "bind")[0];
             Assert.Equal(Arquivos.TipoProcessamento.Problemas, consultado.TipoProc);
             Assert.StartsWith("999", consultado.Problemas);
+            Assert.Single(new arquivodb().RetornaArquivo(e.Id));
+
+            consulta = "000000000042|105|Em processamento|0|" + Cnpj + "|";
+            c = new consultaproto(f.EmpresaEscolhida);
+            c.Show();
+            Application.DoEvents();
+            consultado = Campo<BindingList<Arquivos>>(c, "bind")[0];
+            Assert.NotEqual(Arquivos.TipoProcessamento.Processado, consultado.TipoProc);
+            Assert.Equal("105 Em Processamento", consultado.Problemas);
             Assert.Single(new arquivodb().RetornaArquivo(e.Id));
         }
 

@@ -171,8 +171,9 @@ namespace nfp
 				Consulta = retornoECF.LerArquivoRetornoConsultaECF(resposta);
 				Consulta.Id = ArquivoCorrente.Id;
 				ArquivoCorrente.Problemas = Consulta.Status + " " + Consulta.Alertas;
-				// Status 103 means still processing, so the row is not marked processed.
-				if(status != 103)
+				// The statuses still in processing, the ones left unsaved below, do not mark the
+				// row processed.
+				if(status != 103 && status != 123 && status != 105 && status != 121 && status != 122)
 				{
 					ArquivoCorrente.TipoProc = Arquivos.TipoProcessamento.Processado;
 					ArquivoCorrente.Problemas = Consulta.Status + " " + Consulta.Alertas;
