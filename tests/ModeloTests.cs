@@ -72,6 +72,16 @@ namespace nfp.Tests
             Assert.Contains("Protocolo: " + arq.NumeroLote, Relatorio());
         }
 
+        /// <summary>
+        /// The login the send button asks for, as UserLoginForm leaves it.
+        /// </summary>
+        private static void Logado()
+        {
+            Program.Usuario.Usuario = "contador1";
+            Program.Usuario.Senha = "senha1";
+            Program.Usuario.Responsabel = 1;
+        }
+
         private int consultas = 0;
         private string codigo = "109";
 
@@ -89,9 +99,7 @@ namespace nfp.Tests
         [Fact]
         public void Modelo1CodigoNaoListadoTerminaAConsultaEFalhaDeixaPendente()
         {
-            Program.Usuario.Usuario = "contador1";
-            Program.Usuario.Senha = "senha1";
-            Program.Usuario.Responsabel = 1;
+            Logado();
             Fila("nfp_nfp_1_ArquivoNF_Mod1");
             Modelo1Form f = new Modelo1Form();
             f.Show();
@@ -112,9 +120,7 @@ namespace nfp.Tests
         [Fact]
         public void Modelo2CodigoNaoListadoTerminaAConsulta()
         {
-            Program.Usuario.Usuario = "contador1";
-            Program.Usuario.Senha = "senha1";
-            Program.Usuario.Responsabel = 1;
+            Logado();
             Fila("nfp_nfp_2_ArquivoNF_Mod2");
             Model2Form f = new Model2Form();
             f.Show();
@@ -126,9 +132,7 @@ namespace nfp.Tests
         [Fact]
         public void Modelo1TodasAsLinhasRejeitadasEProblema()
         {
-            Program.Usuario.Usuario = "contador1";
-            Program.Usuario.Senha = "senha1";
-            Program.Usuario.Responsabel = 1;
+            Logado();
             Modelo1Form f = new Modelo1Form();
             f.Show();
             Chamar(f, "CarregarArquivo", (object)new[] { Arquivo("ruim.txt", "a|b|12345678000199|\r\n"), Arquivo("vazio.txt", "") });
