@@ -3,11 +3,11 @@
 # (default ~/nfp-dados, where it keeps its local database). Argument: ecf (default), mod1 or mod2.
 set -e
 raiz=$(cd "$(dirname "$0")" && pwd)
-dotnet build "$raiz/001_nfp/nfp.csproj" -nologo -v q
+dotnet build "$raiz/nfp/nfp.csproj" -nologo -v q
 "$raiz/servicos.sh"
 pasta=${NFP_PASTA:-$HOME/nfp-dados}
 mkdir -p "$pasta" && cd "$pasta"
 export MONO_IOMAP=all LANG=pt_BR.UTF-8
 janela=${1:-ecf}
-[ -n "$DISPLAY" ] && exec mono "$raiz/001_nfp/bin/Debug/net48/nfp.exe" "$janela"
-exec xvfb-run -a mono "$raiz/001_nfp/bin/Debug/net48/nfp.exe" "$janela"
+[ -n "$DISPLAY" ] && exec mono "$raiz/nfp/bin/Debug/net48/nfp.exe" "$janela"
+exec xvfb-run -a mono "$raiz/nfp/bin/Debug/net48/nfp.exe" "$janela"

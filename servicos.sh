@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts on this machine what nfp needs: the local PostgreSQL with the licence-server stand-in
-# (stubs/licenca) and DraleZo's database (002_DraleZo/dados), and the state web-service
+# (stubs/licenca) and DraleZo's database (DraleZo/dados), and the state web-service
 # stand-in (stubs/sefaz) on 127.0.0.1:18090. SEFAZ_SEGUNDOS sets how long the stand-in keeps a
 # file in processing (default 0). Run as root; does nothing that is already running.
 set -e
@@ -14,7 +14,7 @@ if ! grep -q '^host dralezo dralezo 127.0.0.1/32 trust' "$hba"; then
 fi
 [ "$(pg_lsclusters -h | awk 'NR==1 {print $4}')" = online ] || pg_ctlcluster "$versao" main start
 runuser -u postgres -- psql -q -v ON_ERROR_STOP=1 < "$raiz/stubs/licenca/licenca.sql" > /dev/null
-runuser -u postgres -- psql -q -v ON_ERROR_STOP=1 < "$raiz/002_DraleZo/dados/dralezo.sql" > /dev/null
+runuser -u postgres -- psql -q -v ON_ERROR_STOP=1 < "$raiz/DraleZo/dados/dralezo.sql" > /dev/null
 if ! (exec 3<>/dev/tcp/127.0.0.1/18090) 2>/dev/null; then
     pasta=$(mktemp -d /tmp/sefaz.XXXXXX)
     nohup python3 "$raiz/stubs/sefaz/sefaz.py" 18090 "$pasta" "${SEFAZ_SEGUNDOS:-0}" > "$pasta.log" 2>&1 &
