@@ -229,7 +229,7 @@ namespace nfp {
             this.Name = "Model2Form";
             this.Text = "Enviar Arquivo Modelo 2 (Consumidor)";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.mod1_Load);
+            this.Load += new System.EventHandler(this.Model2Form_Load);
             ((System.ComponentModel.ISupportInitialize)(this.myGrid1)).EndInit();
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();

@@ -89,14 +89,14 @@ namespace nfp {
                 if (nexiste == 0) {
                     nfoi = 1;
                     FileInfo f_info = new FileInfo(meusarquivos[i]);
-                    Arquivos m_mod1 = new Arquivos();
-                    m_mod1.LocalArquivo = meusarquivos[i];
-                    m_mod1.NomeArquivo = f_info.Name;
-                    bind.Add(m_mod1);
+                    Arquivos m_arquivo = new Arquivos();
+                    m_arquivo.LocalArquivo = meusarquivos[i];
+                    m_arquivo.NomeArquivo = f_info.Name;
+                    bind.Add(m_arquivo);
                     // Item is set after Add, so it equals the row's 1-based position at the moment
                     // it was added.
-                    m_mod1.Item = bind.Count;
-                    ArquivoCorrente = m_mod1;
+                    m_arquivo.Item = bind.Count;
+                    ArquivoCorrente = m_arquivo;
                     AbrirArquivo();
                 }
                 nexiste = 0;
@@ -200,29 +200,29 @@ namespace nfp {
         /// followed by a "|" is captured, so a line with fewer than three pipes leaves CNPJ empty.
         /// For example, "A|B|12345678000199|..." yields "12345678000199".
         /// </summary>
-        private void LerCNPJ(string retornoconsulta) {
+        private void LerCNPJ(string primeiralinha) {
             int pos = 0;
             string esteitem = "";
-            string data_hora = "";
-            for (int i = 0; i < retornoconsulta.Length; i++) {
-                if (retornoconsulta.Substring(i, 1) == "|") {
+            string cnpj = "";
+            for (int i = 0; i < primeiralinha.Length; i++) {
+                if (primeiralinha.Substring(i, 1) == "|") {
                     switch (pos) {
                         case 2:
-                        data_hora = esteitem;
+                        cnpj = esteitem;
                         break;
                     }
                     pos += 1;
                     esteitem = "";
                 } else {
-                    esteitem += retornoconsulta.Substring(i, 1);
+                    esteitem += primeiralinha.Substring(i, 1);
                 }
             }
-            ArquivoCorrente.CNPJ = data_hora;
+            ArquivoCorrente.CNPJ = cnpj;
             myGrid1.Refresh();
         }
 
 
-        private void EnviarNFPModelo1() {
+        private void EnviarNFPModelo2() {
             ArquivoCorrente.TipoProc = Arquivos.TipoProcessamento.Processando;
             myGrid1.Refresh();
             DateTime iagora = DateTime.Now;
@@ -230,7 +230,7 @@ namespace nfp {
             nfp_2.Autenticacao autentica = new nfp_2.Autenticacao();
             nfp_2.ArquivoNF_Mod2 mw = new nfp_2.ArquivoNF_Mod2();
             string sline;
-            StringBuilder xmltoDo = new StringBuilder();
+            StringBuilder sarquivo = new StringBuilder();
             string retorno = "";
             string conteudo = "";
             byte categoria = 0;
@@ -266,13 +266,13 @@ namespace nfp {
                 StreamReader sr = new StreamReader(ArquivoCorrente.LocalArquivo, System.Text.Encoding.GetEncoding("windows-1252"));
                 while ((sline = sr.ReadLine()) != null) {
                     n += 1;
-                    xmltoDo.AppendLine(sline);
+                    sarquivo.AppendLine(sline);
                 }
                 sr.Close();
                 ArquivoCorrente.Linha = n;
 
                 try {
-                    retorno = mw.Enviar(f_info.Name, xmltoDo.ToString(), true, "Arquivo enviado WebService");
+                    retorno = mw.Enviar(f_info.Name, sarquivo.ToString(), true, "Arquivo enviado WebService");
                 } catch (Exception) {
                     retorno = "999|Problemas com a conexão com o Governo Estadual";
                 }
@@ -452,7 +452,7 @@ namespace nfp {
                 ArquivoCorrente = bind[nitem];
                 if (ArquivoCorrente.TipoProc == Arquivos.TipoProcessamento.Aguardando) {
                     ArquivoCorrente.TipoArq = "MOD 2";
-                    EnviarNFPModelo1();
+                    EnviarNFPModelo2();
                 }
                 if (ArquivoCorrente.TipoProc == Arquivos.TipoProcessamento.Processado) this.myGrid1.Rows[nitem].DefaultCellStyle.ForeColor = Color.Blue;
                 else if (ArquivoCorrente.TipoProc == Arquivos.TipoProcessamento.Problemas) {
@@ -540,7 +540,7 @@ namespace nfp {
             if (ArquivoCorrente.Id != 0) MostrarRetorno(ArquivoCorrente.Id);
         }
 
-        private void mod1_Load(object sender, EventArgs e) {
+        private void Model2Form_Load(object sender, EventArgs e) {
 
         }
 

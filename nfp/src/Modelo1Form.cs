@@ -244,15 +244,15 @@ namespace nfp
         /// field counts only once a following "|" closes it, so "A|B|123|C" gives "123", and a line
         /// with fewer than three pipes leaves CNPJ empty.
         /// </summary>
-        private void LerCNPJ(string retornoconsulta)
+        private void LerCNPJ(string primeiralinha)
         {
             int coluna = 0;
 
             string linha = "";
             string cnpj = "";
-            for (int i = 0; i < retornoconsulta.Length; i++)
+            for (int i = 0; i < primeiralinha.Length; i++)
             {
-                if (retornoconsulta.Substring(i, 1) == "|")
+                if (primeiralinha.Substring(i, 1) == "|")
                 {
                     switch (coluna)
                     {
@@ -266,7 +266,7 @@ namespace nfp
                 }
                 else
                 {
-                    linha = linha + retornoconsulta.Substring(i, 1);
+                    linha = linha + primeiralinha.Substring(i, 1);
                 }
 
             }

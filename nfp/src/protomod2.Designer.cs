@@ -127,7 +127,7 @@ namespace nfp
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "protomod2";
             this.Text = "Consulta Protocolos Modelo 2 (Consumidor)";
-            this.Shown += new System.EventHandler(this.protomod1_Shown);
+            this.Shown += new System.EventHandler(this.protomod2_Shown);
             ((System.ComponentModel.ISupportInitialize)(this.myGrid1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.proto1)).EndInit();
             this.ResumeLayout(false);

@@ -39,43 +39,43 @@ namespace nfp
 
             // Clears any previous binding before the columns are added by hand.
             myGrid1.DataSource = "";
-            DataGridViewTextBoxColumn taid = new DataGridViewTextBoxColumn();
-            taid.Width = 40;
-            taid.DataPropertyName = "Item";
-            taid.HeaderText = "Item";
-            taid.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            myGrid1.Columns.Add(taid);
+            DataGridViewTextBoxColumn coluna = new DataGridViewTextBoxColumn();
+            coluna.Width = 40;
+            coluna.DataPropertyName = "Item";
+            coluna.HeaderText = "Item";
+            coluna.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            myGrid1.Columns.Add(coluna);
 
-            taid = new DataGridViewTextBoxColumn();
-            taid.Width = 50;
-            taid.DataPropertyName = "TipoArq";
-            taid.HeaderText = "Tipo";
-            myGrid1.Columns.Add(taid);
+            coluna = new DataGridViewTextBoxColumn();
+            coluna.Width = 50;
+            coluna.DataPropertyName = "TipoArq";
+            coluna.HeaderText = "Tipo";
+            myGrid1.Columns.Add(coluna);
 
-            taid = new DataGridViewTextBoxColumn();
-            taid.Width = 270;
-            taid.DataPropertyName = "NomeArquivo";
-            taid.HeaderText = "Nome do Arquivo";
-            myGrid1.Columns.Add(taid);
+            coluna = new DataGridViewTextBoxColumn();
+            coluna.Width = 270;
+            coluna.DataPropertyName = "NomeArquivo";
+            coluna.HeaderText = "Nome do Arquivo";
+            myGrid1.Columns.Add(coluna);
 
-            taid = new DataGridViewTextBoxColumn();
-            taid.Width = 100;
-            taid.DataPropertyName = "CNPJ";
-            taid.HeaderText = "CNPJ";
-            myGrid1.Columns.Add(taid);
+            coluna = new DataGridViewTextBoxColumn();
+            coluna.Width = 100;
+            coluna.DataPropertyName = "CNPJ";
+            coluna.HeaderText = "CNPJ";
+            myGrid1.Columns.Add(coluna);
 
-            taid = new DataGridViewTextBoxColumn();
-            taid.Width = 150;
-            taid.DataPropertyName = "numerolote";
-            taid.HeaderText = "Lote";
-            myGrid1.Columns.Add(taid);
+            coluna = new DataGridViewTextBoxColumn();
+            coluna.Width = 150;
+            coluna.DataPropertyName = "numerolote";
+            coluna.HeaderText = "Lote";
+            myGrid1.Columns.Add(coluna);
 
-            taid = new DataGridViewTextBoxColumn();
-            taid.Width = 80;
-            taid.DataPropertyName = "TipoProc";
-            taid.HeaderText = "Processo";
-            taid.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            myGrid1.Columns.Add(taid);
+            coluna = new DataGridViewTextBoxColumn();
+            coluna.Width = 80;
+            coluna.DataPropertyName = "TipoProc";
+            coluna.HeaderText = "Processo";
+            coluna.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            myGrid1.Columns.Add(coluna);
 
             DataGridViewLinkColumn l = new DataGridViewLinkColumn();
             l.Width = 250;
@@ -86,11 +86,11 @@ namespace nfp
             l.Name = "problemas";
             myGrid1.Columns.Add(l);
 
-            taid = new DataGridViewTextBoxColumn();
-            taid.Width = 65;
-            taid.HeaderText = "Tempo";
-            taid.DataPropertyName = "Tempo";
-            myGrid1.Columns.Add(taid);
+            coluna = new DataGridViewTextBoxColumn();
+            coluna.Width = 65;
+            coluna.HeaderText = "Tempo";
+            coluna.DataPropertyName = "Tempo";
+            myGrid1.Columns.Add(coluna);
 
         }
         /// <summary>
@@ -118,7 +118,7 @@ namespace nfp
                 myLabel1.Refresh();
                 myGrid1.CurrentCell = myGrid1.Rows[i].Cells[0];
                 ArquivoCorrente = bind[i];
-                RetornoModelo1();
+                RetornoModelo2();
                 myGrid1.Refresh();
             }
         }
@@ -126,20 +126,20 @@ namespace nfp
         /// Order matters: the columns must exist before binding, and binding must be done before
         /// the loop queries each file.
         /// </summary>
-        private void protomod1_Shown(object sender, EventArgs e)
+        private void protomod2_Shown(object sender, EventArgs e)
         {
             Refresh();
             MontarGride();
             TrazerArquivos();
             FazerIntegracao();
         }
-        private void RetornoModelo1()
+        private void RetornoModelo2()
         {
             // Setting Enviando here is what lets the check further down pass; a file always goes
             // to the service.
             ArquivoCorrente.TipoProc = Arquivos.TipoProcessamento.Enviando;
             myGrid1.Refresh();
-            DateTime i = DateTime.Now;
+            DateTime inicio = DateTime.Now;
             TimeSpan ts;
             nfp_2.Autenticacao autenticacao = new nfp_2.Autenticacao();
             nfp_2.ArquivoNF_Mod2 webservice = new nfp_2.ArquivoNF_Mod2();
@@ -157,7 +157,7 @@ namespace nfp
             autenticacao.CategoriaUsuario = categoria;
 
             // 600000 ms, which is ten minutes per query.
-            webservice.Timeout = 50000 * 12;
+            webservice.Timeout = 600000;
             webservice.AutenticacaoValue = autenticacao;
             ArquivoCorrente.ErrosNFe = 0;
 
@@ -228,7 +228,7 @@ namespace nfp
                 }
             }
             Consulta = null;
-            ts = DateTime.Now - i;
+            ts = DateTime.Now - inicio;
             // Elapsed time includes the service call, for example 12.3456 s is shown as "12.35
             // Seg" (the separator follows the current culture).
             ArquivoCorrente.Tempo = ts.TotalSeconds.ToString("N2") + " Seg";
