@@ -124,7 +124,7 @@ namespace nfp
         {
             if (!VerificarGeral()) return;
             if (!VerificarSeExisteEntidade()) return;
-            if (!VeirificarSeExisteCategoria()) return;
+            if (!VerificarSeExisteCategoria()) return;
             if (!VerificarUsuario()) return;
             if (!VerificarSenhaUsuario()) return;
 
@@ -222,7 +222,7 @@ namespace nfp
             return ok;
         }
 
-        private bool VeirificarSeExisteCategoria()
+        private bool VerificarSeExisteCategoria()
         {
             bool ok = true;
             if (EmpresaEscolhida.Entidade.Categoria == 0)
@@ -325,7 +325,7 @@ namespace nfp
             // Accepts only a reply that splits into exactly four '|' fields. Anything else,
             // including the connection-failure text set in the catch above, lands in sberro as one
             // "999 - ..." line. Example: "a|b|c|d" is accepted, "999|msg" is not.
-            string[] res = retorno.ToString().Split('|');
+            string[] res = retorno.Split('|');
             if (res.Length != 4)
             {
                 sberro.AppendLine("999 - " + retorno);
@@ -667,8 +667,7 @@ namespace nfp
             nTotal = ed.TotalEntidades(1);
             if (nTotal == 1)
             {
-                entidades ns = new entidades();
-                ns = ed.GetEntidade("", 1);
+                entidades ns = ed.GetEntidade("", 1);
                 if (!string.IsNullOrEmpty(ns.CNPJ))
                 {
                     EscolherEmpresa(ns.CNPJ);

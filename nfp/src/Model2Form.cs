@@ -589,8 +589,7 @@ namespace nfp {
 
         private void protocoloToolStripMenuItem_Click(object sender, EventArgs e) {
             // The protocol printer is opened with no chosen company.
-            nfp.empresaescolhida empescolhida = null;
-            nfp.imprimirprotocolo eimprimirprotocolo = new imprimirprotocolo(empescolhida, "MOD 2");
+            nfp.imprimirprotocolo eimprimirprotocolo = new imprimirprotocolo(null, "MOD 2");
             eimprimirprotocolo.ShowDialog();
         }
 

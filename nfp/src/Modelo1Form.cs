@@ -803,9 +803,7 @@ namespace nfp
 
         private void protocoloToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            empresaescolhida frm = null;
-
-            imprimirprotocolo imp = new imprimirprotocolo(frm, "MOD 1");
+            imprimirprotocolo imp = new imprimirprotocolo(null, "MOD 1");
             imp.ShowDialog();
 
         }

@@ -34,8 +34,8 @@ namespace nfp
 		#region Funções Auxiliares	
 		private void TrazerArquivos()
 		{
-			arquivodb enti = new arquivodb();
-			bind = enti.RetornaArquivo(EmpresaEscolhida.Entidade.Id);
+			arquivodb arqdb = new arquivodb();
+			bind = arqdb.RetornaArquivo(EmpresaEscolhida.Entidade.Id);
 			this.myGrid1.DataSource = bind;
 			// Set after binding; rows cannot be added or edited from the grid.
 			bind.AllowNew = false;

@@ -272,9 +272,8 @@ namespace nfp
         }
         private void TrazerSenha(int isenha)
         {
-            senha objsenha = new senha();
             senhadb objsenhadb = new senhadb();
-            objsenha = objsenhadb.TrazerSenhaId(isenha);
+            senha objsenha = objsenhadb.TrazerSenhaId(isenha);
             if (objsenha != null)
             {
                 this.myTextBox5.Text = objsenha.Usuario;

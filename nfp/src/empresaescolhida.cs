@@ -47,8 +47,7 @@ namespace nfp
                 {
                     if (cempresa.IdConta != 0)
                     {
-                        entidades centidade = new entidades();
-                        centidade = _empresadb.GetEntidadeId(cempresa.IdConta); // pegar o id do contador
+                        entidades centidade = _empresadb.GetEntidadeId(cempresa.IdConta); // pegar o id do contador
                         idsenha = centidade.IdSenha;
                     }
                 }
@@ -59,16 +58,15 @@ namespace nfp
                     List<categoria> lst = ccateg.ListaCategori();
                     // Category 1 maps to index 0 ("Contribuinte") and 2 to index 1
                     // ("Contabilista"). Values outside 1..2 throw ArgumentOutOfRangeException.
-                    ccateg = (categoria)lst[cempresa.Categoria - 1];
+                    ccateg = lst[cempresa.Categoria - 1];
                     Categoria = ccateg;
                 }
                 // Without a password id, Senha is cleared, so no earlier business's password is
                 // sent.
                 if (idsenha != 0)
                 {
-                    senha csenha = new senha();
                     senhadb _senhadb = new senhadb();
-                    csenha = _senhadb.TrazerSenhaId(idsenha);
+                    senha csenha = _senhadb.TrazerSenhaId(idsenha);
                     Senha = csenha;
                 }
                 else Senha = null;
