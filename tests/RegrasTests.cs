@@ -7,7 +7,7 @@ using Xunit;
 namespace nfp.Tests
 {
     /// <summary>
-    /// The rules the jobs rest on: reply parsing, keys, the password choice, the period bounds
+    /// The rules the windows rest on: reply parsing, keys, the password choice, the period bounds
     /// and the pending lists.
     /// </summary>
     public class RegrasTests : Base
