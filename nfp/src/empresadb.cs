@@ -60,7 +60,6 @@ namespace nfp
 
             VerificarConexao();
             if (oconexao == null) return;
-            int ident = Entidade.Id;
             OleDbCommand ocmd = new OleDbCommand();
             ocmd.Parameters.Add("@id", OleDbType.Numeric, 4).Value = Entidade.Id;
             ocmd.Parameters.Add("@cnpj", OleDbType.VarChar, 14).Value = Entidade.CNPJ;
